@@ -5,6 +5,8 @@ namespace netsdk
 {
 	public class GPNPSDKDefine
 	{
+		public const int ALVEREN_64 = 64;
+
 		[StructLayout(LayoutKind.Sequential, Pack = 1)]
 		public struct ST_ALVEREN_RECT
 		{

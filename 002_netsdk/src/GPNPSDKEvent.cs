@@ -310,10 +310,7 @@ namespace netsdk
             public GPNPSDKDefine.ST_SDK_CFG_DATE_TIME stDateTime;            ///< 抓拍时间(仅时间)
             public float fComparisonConfidence;                   ///< 比对置信度
             public int u32ExtendSize;                             ///< 扩展数据长度
-            /// <summary>
-            /// Declared ulong, so this field takes 8 bytes in the packed layout.
-            /// </summary>
-            public ulong s32TrackID;                  ///< 跟踪id
+            public int s32TrackID;                  ///< 跟踪id
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)] public String szDetectionImagePath;                    ///< 实时画面上照图文件
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 128)] public String szImportImagePath;                      ///< 在线导入图片文件
         };
@@ -343,7 +340,7 @@ namespace netsdk
             public float fComparisonConfidence;        ///< 比对置信度
             public ulong u64ComparisonImageID;                ///< 对比图片识别的ID
             public int u32ExtendSize;                 ///< 扩展数据长度
-            public ulong s32TrackID;                  ///< 跟踪id
+            public int s32TrackID;                  ///< 跟踪id
             public int s32ImageCount;                       ///< 图片个数
             /// <summary>
             /// IntPtr is 4 bytes in a 32-bit process and 8 in a 64-bit one, so the size of this
@@ -401,7 +398,7 @@ namespace netsdk
         {
             public float fConfidence;                             //图片置信度
             public int s32DetStatus;                               //检测状态
-            public ulong s32TrackId;                          //跟踪ID
+            public int s32TrackId;                          //跟踪ID
             public GPNPSDKDefine.ST_ALVEREN_RECT stRect;                       //人脸矩形坐标
             public ST_ALVEREN_EVENT_FACE_POSE_ATTR stFacePoseAttr;       //人脸角度信息
             /// <summary>
@@ -459,7 +456,7 @@ namespace netsdk
         {
             public float fConfidence;                             //图片置信度
             public int s32DetStatus;                               //检测状态
-            public ulong s32TrackId;                          //跟踪ID
+            public int s32TrackId;                          //跟踪ID
             public GPNPSDKDefine.ST_ALVEREN_RECT stRect;                       //车辆矩形坐标
             public ST_ALVEREN_EVENT_FACE_POSE_ATTR stFacePoseAttr;       //车辆角度信息
             public bool bMaxFace;                                  //是不是最佳车辆图片

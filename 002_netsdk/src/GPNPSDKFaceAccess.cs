@@ -34,10 +34,26 @@ namespace netsdk
         /// <summary> 图片最大值 </summary>
         public const int ALVEREN_ACCESS_PIC_MAX = (1024 * 1024 * 7);
 
+        /// <summary> 门禁时段命令, 与 EN_ALVEREN_SDK_CFG_COMMAND 同值 </summary>
+        public const int ALVEREN_FACEACCESS_CMD_ACCESS_TIME_ADD = (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_ACCESS_TIMESEC_ADD;
+        public const int ALVEREN_FACEACCESS_CMD_ACCESS_TIME_DEL = (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_ACCESS_TIMESEC_DELETE;
+        public const int ALVEREN_FACEACCESS_CMD_ACCESS_TIME_SET = (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_ACCESS_TIMESEC_UPDATE;
+        public const int ALVEREN_FACEACCESS_CMD_ACCESS_TIME_COUNT = (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_ACCESS_TIMESEC_COUNT;
+        /// <summary> 载荷为 ST_OPT_ACCESS_TIMESEC_LIST </summary>
+        public const int ALVEREN_FACEACCESS_CMD_ACCESS_TIME_GET = (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_ACCESS_TIMESEC_LIST;
+
 
         #endregion
 
         #region 枚举
+
+        /// <summary> 门禁节假日命令, 与 EN_ALVEREN_SDK_CFG_COMMAND 同值 </summary>
+        public enum EmALVERENAccess
+        {
+            EMGPNPHOLIDAYSETCFG = GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_ACCESS_HOLIDAY_UPDATE,
+            EMGPNPHOLIDAYGETCFG = GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_ACCESS_HOLIDAY_INFO,
+            EMGPNPHOLIDAYSETCLEAR = GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_ACCESS_HOLIDAY_CLEAN,
+        };
 
         /// <summary> 门禁参数－常闭、常开和自动类型</summary>
         public enum EN_ACCESS_DOOR_STATUS
@@ -172,17 +188,16 @@ namespace netsdk
 
         #region 结构体 常规
         /// <summary>
-        /// Layout of the name buffer used when deleting face records. The private enDelType field
-        /// is still marshalled, because the marshaller copies private fields as well as public
-        /// ones.
+        /// Layout of the name buffer used when deleting face records.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct _ST_OPT_FACE_REC_DELETE
         {
             /// <summary>
             /// Holds EN_FACE_REC_DELETE_TYPE_ALL (1) or EN_FACE_REC_DELETE_TYPE_CONDITION (2). Zero
             /// is not a member, so a default-constructed struct carries no valid delete type.
             /// </summary>
-            private EN_OPT_FACE_REC_DELETE_TYPE enDelType;
+            public EN_OPT_FACE_REC_DELETE_TYPE enDelType;
 
             /// <summary> 姓名 </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]

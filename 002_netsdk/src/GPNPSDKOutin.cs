@@ -111,17 +111,11 @@ public class GPNPSDKOutin
         public struct ST_CFG_OUTIN_VL_POLYGON
         {
             /// <summary>
-            /// Kept private, so callers cannot set the vertex count from managed code; the existing
-            /// note limits it to 4 of the 10 slots.
+            /// The existing note limits the vertex count to 4 of the 10 slots.
             /// </summary>
-            private uint u32PointNum;               // 顶点数，只能4个
-            /// <summary>
-            /// SizeConst 10 is declared on a single point field rather than an array, so the
-            /// marshalled size depends on how the marshaller treats ByValArray on a non-array
-            /// member.
-            /// </summary>
+            public uint u32PointNum;               // 顶点数，只能4个
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
-            public ST_CFG_OUTIN_VL_POINT stPoint;     // 点
+            public ST_CFG_OUTIN_VL_POINT[] stPoint;     // 点
         }
 
         // 虚拟线圈
@@ -241,11 +235,10 @@ public class GPNPSDKOutin
             public UInt32 u32ListNum;
             public UInt32 u32ListType;
             /// <summary>
-            /// SizeConst 100 is declared on a single element rather than an array; u32ListNum gives
-            /// the count of entries in use.
+            /// u32ListNum gives the count of entries in use.
             /// </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 100)]
-            public ST_CFG_OUTIN_WHITELIST_UPDATEPLATE stPlates;
+            public ST_CFG_OUTIN_WHITELIST_UPDATEPLATE[] stPlates;
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -261,11 +254,10 @@ public class GPNPSDKOutin
         {
             public UInt32 u32ListNum;
             /// <summary>
-            /// SizeConst 200 sits on a single element here as well; u32ListNum gives the count in
-            /// use.
+            /// u32ListNum gives the count in use.
             /// </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 200)]
-            public ST_CFG_OUTIN_WHITELIST_DELPLATE stPlates;
+            public ST_CFG_OUTIN_WHITELIST_DELPLATE[] stPlates;
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1)]

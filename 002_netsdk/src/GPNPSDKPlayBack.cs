@@ -95,5 +95,24 @@ namespace netsdk
         [DllImport("GPNPSDK.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern bool ALVEREN_SDK_FindPictureClose(IntPtr pFindPicHandle);
 
+        // The native layouts of the playback structs below are not known: nothing in this
+        // repository reads their fields, so they are declared empty and must not be passed to
+        // the native calls until their fields are filled in.
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct ST_ALVEREN_FILE_FILE_PARAM { }
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct ST_ALVEREN_FIND_FILE_DATA { }
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct ST_ALVEREN_SEARCH_EVENT_PARAM { }
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct ST_ALVEREN_SEARCH_EVENT_RET { }
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct ST_ALVEREN_VOID_PARAM { }
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct ST_ALVEREN_DOWNLOAD_PARAM { }
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct ST_ALVEREN_FIND_PICTURE_PARAM { }
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        public struct ST_ALVEREN_FIND_PICTURE_DATA { }
     }
 }

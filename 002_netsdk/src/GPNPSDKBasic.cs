@@ -6,8 +6,26 @@ namespace netsdk
     /*
      * ALVEREN SDK 业务定义
      */
-    public class NetSdkBasic
+    public class GPNPSDKBasic
     {
+        /// <summary> Operate/SetDeviceConfig 命令, 与 EN_ALVEREN_SDK_CFG_COMMAND 同值 </summary>
+        public static class Operate
+        {
+            public const int NET_DVR_ALVEREN_SET_CLEARLOG = (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_RECORD_CLEAN;
+            public const int NET_DVR_ALVEREN_SET_RESUMEOPTION = (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_DEVICE_RESET;
+            public const int NET_DVR_ALVEREN_SET_TIME = (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_CFG_DEVICE_TIME;
+            public const int NET_DVR_UPDATE_DEVICE = (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_UPDATE_FILE;
+            public const int NET_DVR_ALVEREN_GET_UPDATE_STATUS = (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_UPDATE_QUERY;
+            public const int NET_DVR_ALVEREN_SET_PWD = (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_CFG_USER_MODIFY;
+        }
+
+        /// <summary> 升级命令, 以 int 传给 Operate </summary>
+        public static class EN_ALVEREN_SDK_OPT
+        {
+            public const int EN_ALVEREN_SDK_OPT_UPGRADE_DEVICE = Operate.NET_DVR_UPDATE_DEVICE;
+            public const int EN_ALVEREN_SDK_OPT_QUERY_UPDATE_INFO = Operate.NET_DVR_ALVEREN_GET_UPDATE_STATUS;
+        }
+
         #region structure
 
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
@@ -17,16 +35,12 @@ namespace netsdk
             public uint u32SnapshotInterval;
             public uint u32SnapshotQuality;
 
-            /// <summary>
-            /// Twelve uints take 48 bytes inline, while the resolution fields elsewhere in this
-            /// file use 12 bytes, so this array is not the same shape as those.
-            /// </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
-            public uint[] szSnapshotResolution;
+            public byte[] szSnapshotResolution;
 
             public uint u32SnapshotResolutionoptionNum;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
-            SnapshotResolutionoptionItem[] szSnapshotResolutionoption;
+            public SnapshotResolutionoptionItem[] szSnapshotResolutionoption;
         }
 
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
@@ -75,10 +89,9 @@ namespace netsdk
             /// </summary>
             public bool bEnable;
             /// <summary>
-            /// This field is private, so callers can only read it by marshaling, yet it still takes
-            /// its 4-byte place in the layout, which fixes the struct at 12 bytes.
+            /// Takes its 4-byte place in the layout, which fixes the struct at 12 bytes.
             /// </summary>
-            private EN_MODULE_STATUS_TYPE s32Status;
+            public EN_MODULE_STATUS_TYPE s32Status;
             public Int32 s32ErrorCode;
         }
 
@@ -319,11 +332,7 @@ namespace netsdk
             public string pcBuf;
         }
 
-        /// <summary>
-        /// This struct has no StructLayout attribute, so it takes the C# defaults of sequential
-        /// layout with default packing, unlike the Pack = 1 structs around it, and the IntPtr
-        /// fields may get alignment padding before them.
-        /// </summary>
+        [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct ST_OPT_FACTORY_LICENSE
         {
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 64)]
@@ -499,12 +508,11 @@ namespace netsdk
             public string szFileName; /*文件名称*/
             public uint u32FileDataSize;        /*文件数据内容大小*/
             /// <summary>
-            /// ByValTStr with SizeConst = 5242880 makes this struct over 5 MB inline, so marshaling
-            /// it copies the whole buffer on every call, and the text is cut at the first NUL byte,
-            /// so binary file data can arrive shortened.
+            /// SizeConst = 5242880 makes this struct over 5 MB inline, so marshaling it copies the
+            /// whole buffer on every call.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 5242880)]
-            public string szFileData; /*文件数据内容*/
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5242880)]
+            public byte[] szFileData; /*文件数据内容*/
         }
 
         #endregion
