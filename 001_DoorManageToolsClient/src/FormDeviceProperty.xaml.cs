@@ -1,6 +1,5 @@
 using System.Windows.Controls;
 using System.Windows;
-using netsdk.MODEL;
 using netsdk;
 using DoorManageToolsClient.Util;
 
@@ -22,8 +21,8 @@ namespace DoorManageToolsClient
             
             SetDevicePropertyViewModel obj = new SetDevicePropertyViewModel() { WindowSelf = this ,DeviceInfoSetIp=device};
             this.DataContext =obj;
-            ComboBoxDicUtil.BindingComboBox(this.cbLoginType, ComboBoxDicUtil.LoginTypeDic(),GPNPSDK.EN_ALVEREN_LOGIN_TYPE.ALVEREN_LOGIN_TYPE_DEV);
-            ComboBoxDicUtil.BindingComboBox(this.cbCheckType, ComboBoxDicUtil.CheckTypeDic(), GPNPSDKEnum.EN_ALVEREN_AUTHENTICATION_TYPE.ALVEREN_AUTHENTICATION_VERIFY);
+            ComboBoxDicUtil.BindingComboBox(this.cbLoginType, ComboBoxDicUtil.LoginTypeDic(),GPNPSDK.EN_ALVEREN_LOGIN_TYPE.EN_ALVEREN_LOGIN_BASIC);
+            ComboBoxDicUtil.BindingComboBox(this.cbCheckType, ComboBoxDicUtil.CheckTypeDic(), GPNPSDKEnum.EN_ALVEREN_AUTHENTICATION_TYPE.EN_ALVEREN_AUTHENTICATION_DEFAULT);
             if (device != null)
             {
                 this.txtDeviceId.Text = device.Id;

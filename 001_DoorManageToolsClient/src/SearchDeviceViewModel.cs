@@ -489,7 +489,7 @@ namespace DoorManageToolsClient
                             // so it outlives this lambda.
                             deviceSearchCallback = new ALVEREN_SDK_SEARCH_CALLBACK(DeviceSearchCallback);
                             
-                            ALVEREN_SDK_Search_Start(EN_ALVEREN_DEVICE_TYPE.EN_ALVEREN_DEVICE_ALL, deviceSearchCallback, WindowHandle.getWindowHanle(this.WindowSelf));
+                            ALVEREN_SDK_Search_Start(EN_ALVEREN_DEVICE_TYPE.EN_ALVEREN_DEVICE_NULL, deviceSearchCallback, WindowHandle.getWindowHanle(this.WindowSelf));
                         }
                         else
                         {

@@ -1,5 +1,4 @@
 using DoorManageToolsClient.Entity;
-using DoorManageToolsClient.Plugin;
 using DoorManageToolsClient.Util;
 using netsdk;
 using System.Windows;
@@ -25,8 +24,8 @@ namespace DoorManageToolsClient.Forms
                 SearchDeviceVM = searchDeviceViewModel
             };
             this.DataContext = viewModel;
-            ComboBoxDicUtil.BindingComboBox(cbLoginType, ComboBoxDicUtil.LoginTypeDic(), GPNPSDK.EN_ALVEREN_LOGIN_TYPE.EN_ALVEREN_LOGIN_TYPE_ALL);
-            ComboBoxDicUtil.BindingComboBox(cbCheckType, ComboBoxDicUtil.CheckTypeDic(), GPNPSDKEnum.EN_ALVEREN_AUTHENTICATION_TYPE.EN_ALVEREN_AUTH_TYPE_KEYSDK);
+            ComboBoxDicUtil.BindingComboBox(cbLoginType, ComboBoxDicUtil.LoginTypeDic(), GPNPSDK.EN_ALVEREN_LOGIN_TYPE.EN_ALVEREN_LOGIN_BOTH);
+            ComboBoxDicUtil.BindingComboBox(cbCheckType, ComboBoxDicUtil.CheckTypeDic(), GPNPSDKEnum.EN_ALVEREN_AUTHENTICATION_TYPE.EN_ALVEREN_AUTHENTICATION_DEFAULT);
             this.Loaded += FormAddDevice_Loaded;
             // These default ports apply to a new device. A given device's stored ports replace
             // them below.

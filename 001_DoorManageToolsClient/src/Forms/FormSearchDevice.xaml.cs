@@ -1,10 +1,8 @@
 using DoorManageToolsClient.Entity;
-using DoorManageToolsClient.Plugin;
 using DoorManageToolsClient.Util;
 using netsdk;
 using System.Windows;
 using System.Windows.Controls;
-using Util;
 
 namespace DoorManageToolsClient.Forms
 {

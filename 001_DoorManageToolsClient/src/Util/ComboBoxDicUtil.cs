@@ -1,8 +1,8 @@
 using netsdk;
-using netsdk.GPNPSDK;
-using netsdk.GPNPSDKBasic;
-using netsdk.GPNPSDKEnum;
-using netsdk.GPNPSDKFaceAccess;
+using static netsdk.GPNPSDK;
+using static netsdk.GPNPSDKBasic;
+using static netsdk.GPNPSDKEnum;
+using static netsdk.GPNPSDKFaceAccess;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using netsdk.GPNPSDKConfigAndOperate;
+using static netsdk.GPNPSDKConfigAndOperate;
 
 namespace DoorManageToolsClient.Util
 {

@@ -1,5 +1,3 @@
-using DoorManageToolsClient.Common;
-using DoorManageToolsClient.View;
 using netsdk;
 using System;
 using System.Collections.Generic;
@@ -42,12 +40,9 @@ namespace DoorManageToolsClient.Util
                 loginIdDic = new Dictionary<string, IntPtr>();
             }
 
-            // The first handle stored for a device ID is kept, and a later handle for the same ID
-            // is not stored. The DeviceInfo cache below replaces its entry instead.
-            if (!loginIdDic.ContainsKey(deviceId))
-            {
-                loginIdDic.Add(deviceId, loginId);
-            }
+            // A later handle for the same device ID replaces the earlier one, as the DeviceInfo
+            // cache below replaces its entry.
+            loginIdDic[deviceId] = loginId;
         }
 
         /// <summary>
@@ -151,6 +146,17 @@ namespace DoorManageToolsClient.Util
             }
 
             return ip;
+        }
+
+        /// <summary>
+        /// log out every cached handle
+        /// </summary>
+        public static void LogoutAll()
+        {
+            foreach (IntPtr userPtr in loginIdDic.Values.ToList())
+            {
+                DelLoginId(userPtr, false, false);
+            }
         }
 
         /// <summary>
