@@ -1,6 +1,7 @@
 using DoorManageToolsClient.Forms;
 using DoorManageToolsClient.Util;
 using netsdk;
+using Newtonsoft.Json;
 using System;
 using System.Windows;
 using System.Windows.Input;
@@ -80,35 +81,53 @@ namespace DoorManageToolsClient
         /// </summary>
         private void OkHandle()
         {
-            // WindowSelf must be a FormAddDevice. The entered values are written into
-            // DeviceInfoSetIp itself, which is created if absent. They stay in that object even
-            // when the login or address change that follows fails.
+            // WindowSelf must be a FormAddDevice. The entered values are written into a copy of
+            // DeviceInfoSetIp (a new device when absent), and reach DeviceInfoSetIp only when the
+            // login or address change that follows succeeds.
             FormAddDevice formAddDevice = (FormAddDevice)WindowSelf;
-            if (null == deviceInfoSetIp)
-            {
-                deviceInfoSetIp = new DeviceInfo();
-            }
-            deviceInfoSetIp.Ip = formAddDevice.txtIp.GetIPText();
-            deviceInfoSetIp.Account = formAddDevice.txtUser.Text;
-            deviceInfoSetIp.Pwd = formAddDevice.txtPwd.Password;
+            DeviceInfo device = null == deviceInfoSetIp ? new DeviceInfo()
+                : JsonConvert.DeserializeObject<DeviceInfo>(JsonConvert.SerializeObject(deviceInfoSetIp));
+            device.Ip = formAddDevice.txtIp.GetIPText();
+            device.Account = formAddDevice.txtUser.Text;
+            device.Pwd = formAddDevice.txtPwd.Password;
             // UInt32.Parse throws on an empty, non-numeric or negative port, or one above
             // 4294967295. This happens before any device call is made.
-            deviceInfoSetIp.BaseServicePort = UInt32.Parse(formAddDevice.txtBasePort.Text);
-            deviceInfoSetIp.MediaServicePort = UInt32.Parse(formAddDevice.txtMediaPort.Text);
-            deviceInfoSetIp.LoginType = (int)formAddDevice.cbLoginType.SelectedValue;
-            deviceInfoSetIp.CheckType = (int)formAddDevice.cbCheckType.SelectedValue;
-            deviceInfoSetIp.Netmask = formAddDevice.txtNetmask.GetIPText();
-            deviceInfoSetIp.GatewayAddr = formAddDevice.txtGatway.GetIPText();
+            device.BaseServicePort = UInt32.Parse(formAddDevice.txtBasePort.Text);
+            device.MediaServicePort = UInt32.Parse(formAddDevice.txtMediaPort.Text);
+            device.LoginType = (int)formAddDevice.cbLoginType.SelectedValue;
+            device.CheckType = (int)formAddDevice.cbCheckType.SelectedValue;
+            device.Netmask = formAddDevice.txtNetmask.GetIPText();
+            device.GatewayAddr = formAddDevice.txtGatway.GetIPText();
 
             if (OperationType.Add == updateDeviceType)
             {
-                LoginDevice(deviceInfoSetIp);
+                LoginDevice(device);
             }
             else
             {
                 //修改设备ip
-                SetDeviceInfo(deviceInfoSetIp);
+                SetDeviceInfo(device);
             }
+        }
+
+        /// <summary>
+        /// Copies the entered values into DeviceInfoSetIp after a successful login or address change.
+        /// </summary>
+        private void KeepEnteredValues(DeviceInfo device)
+        {
+            if (null == deviceInfoSetIp)
+            {
+                return;
+            }
+            deviceInfoSetIp.Ip = device.Ip;
+            deviceInfoSetIp.Account = device.Account;
+            deviceInfoSetIp.Pwd = device.Pwd;
+            deviceInfoSetIp.BaseServicePort = device.BaseServicePort;
+            deviceInfoSetIp.MediaServicePort = device.MediaServicePort;
+            deviceInfoSetIp.LoginType = device.LoginType;
+            deviceInfoSetIp.CheckType = device.CheckType;
+            deviceInfoSetIp.Netmask = device.Netmask;
+            deviceInfoSetIp.GatewayAddr = device.GatewayAddr;
         }
 
         /// <summary>
@@ -178,6 +197,7 @@ namespace DoorManageToolsClient
             bool loginResult = LoginUtil.LoginDevice(device, true);
             if (loginResult)
             {
+                KeepEnteredValues(device);
                 SearchDeviceVM.AddDeviceToResultList(device);
                 this.CancelHandle();    //关闭对话框
             }
@@ -200,6 +220,7 @@ namespace DoorManageToolsClient
             if (0 == s32Result)
             {
                 //修改设备Ip成功
+                KeepEnteredValues(deviceInfo);
                 CommonUtil.ShowBox("IPSetSuccess");
                 this.CancelHandle();
             }

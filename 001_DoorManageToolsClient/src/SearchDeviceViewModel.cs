@@ -303,8 +303,8 @@ namespace DoorManageToolsClient
                             int ipEndValue;
                             int.TryParse(ipRsp[3], out ipEndValue);
 
-                            // 设备ip不够
-                            if ((ipEndValue - ipStartValue) < deviceCount)
+                            // 设备ip不够 (the range includes both ends)
+                            if ((ipEndValue - ipStartValue + 1) < deviceCount)
                             {
                                 // 设备ip不规范
                                 CommonUtil.ShowBox(key, "");
@@ -521,7 +521,7 @@ namespace DoorManageToolsClient
                 {
                     deviceInfoList = JsonConvert.DeserializeObject<ObservableCollection<DeviceInfo>>(FileUtil.ReadFileToUTF8(jsonPath));
                 }
-                else if(deviceInfoList == null)
+                if (deviceInfoList == null)
                 {
                     deviceInfoList = new ObservableCollection<DeviceInfo>();
                 }

@@ -72,6 +72,8 @@ namespace DoorManageToolsClient
 
             DeviceInfo deviceInfo = new DeviceInfo()
             {
+                Id = this.deviceInfoSetIp.Id,
+                MacAddr = this.deviceInfoSetIp.MacAddr,
                 Ip = form_device_property.txtIp.GetIPText(),
                 Account = form_device_property.txtUser.Text,
                 Pwd = form_device_property.txtPwd.Password,
@@ -94,6 +96,7 @@ namespace DoorManageToolsClient
             this.deviceInfoSetIp.Pwd = deviceInfo.Pwd;
             this.deviceInfoSetIp.LoginType = deviceInfo.LoginType;
             this.deviceInfoSetIp.CheckType = deviceInfo.CheckType;
+            MainViewModel.ReplaceDeviceInfo(this.deviceInfoSetIp, this.deviceInfoSetIp);
 
             this.CancelHandle();
         }

@@ -40,7 +40,7 @@ namespace DoorManageToolsClient
 
         public static readonly DependencyProperty WidthExProperty =
       DependencyProperty.Register("WidthEx", typeof(Int32),
-              typeof(TextBoxEx), new PropertyMetadata(null));
+              typeof(TextBoxEx), new PropertyMetadata(0));
 
         public Int32 WidthEx
         {
@@ -50,7 +50,7 @@ namespace DoorManageToolsClient
 
         public static readonly DependencyProperty HeightExProperty
        = DependencyProperty.Register("HeightEx", typeof(Int32),
-              typeof(TextBoxEx), new PropertyMetadata(null));
+              typeof(TextBoxEx), new PropertyMetadata(0));
 
         public Int32 HeightEx
         {
