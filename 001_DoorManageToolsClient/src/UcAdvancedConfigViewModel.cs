@@ -395,8 +395,8 @@ namespace DoorManageToolsClient
             }
 
             // The property is returned even when the check fails, so callers get whatever the
-            // response held without the success test.
-            return resInfo.Property;
+            // response held without the success test; null when the device gave no response.
+            return resInfo?.Property;
         }
 
         /// <summary>
@@ -406,7 +406,7 @@ namespace DoorManageToolsClient
         {
             // Video parameters are not written while the monitor view is playing. The user gets a
             // tip, and no request is made.
-            var isPlaying = MonitorVideoVM.CheckPlaying();
+            var isPlaying = MonitorVideoVM.CheckPlaying(false);
             if (isPlaying)
             {
                 CommonUtil.ShowBox("UcDeviceConfigTip_37");

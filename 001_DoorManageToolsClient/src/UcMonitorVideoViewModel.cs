@@ -155,7 +155,7 @@ namespace DoorManageToolsClient
             stRealData = (GPNPSDKRealPlay.ST_ALVEREN_REALPLAY_DATA)Marshal.PtrToStructure(pData, typeof(GPNPSDKRealPlay.ST_ALVEREN_REALPLAY_DATA));
 
             //回调实时码流数据输入收流器
-            if (GPNPSDKRealPlay.EN_ALVEREN_REALPLAY_DATA_TYPE.ALVEREN_REALPLAY_DATA_TYPE_STREAM == enType)
+            if (GPNPSDKRealPlay.EN_ALVEREN_REALPLAY_DATA_TYPE.EN_ALVEREN_REALPLAY_DATA_MEDIA == enType)
             {
                 if (m_hPlayHandle != IntPtr.Zero)
                 {
@@ -294,7 +294,7 @@ namespace DoorManageToolsClient
             if (LoginUtil.GetLoginId(DevInfo.Id) == IntPtr.Zero) { return; }
             if (!CheckPlaying(true)) { return; }
             string mediaPath = monitorConfig.txtStoragePath.Text.ToString() + @"\ImgPath";
-            if (mediaPath == "")
+            if (monitorConfig.txtStoragePath.Text.ToString() == "")
             {
                 CommonUtil.ShowBox("UcMonitorVideoTip_1");
                 return;
@@ -398,7 +398,7 @@ namespace DoorManageToolsClient
             if (LoginUtil.GetLoginId(DevInfo.Id) == IntPtr.Zero) { return; }
 
             string mediaPath = monitorConfig.txtStoragePath.Text.ToString() + @"\VideoPath";
-            if (mediaPath == "")
+            if (monitorConfig.txtStoragePath.Text.ToString() == "")
             {
                 CommonUtil.ShowBox("UcMonitorVideoTip_1");
                 return;
@@ -426,9 +426,8 @@ namespace DoorManageToolsClient
                         CommonUtil.ShowBox("UcMonitorVideoTip_5");
                         return;
                     }
-                    // The gap is measured in HHmmss digits, not seconds. 08:00:00 to 08:00:30
-                    // gives 80030 - 80000 = 30, the smallest gap accepted.
-                    if (int.Parse(end) - int.Parse(start) < 30)
+                    // The gap is measured in seconds; 30 is the smallest gap accepted.
+                    if ((TimeSpan.Parse(monitorConfig.ucTimeEx.GetEndTime()) - TimeSpan.Parse(monitorConfig.ucTimeEx.GetStartTime())).TotalSeconds < 30)
                     {
                         CommonUtil.ShowBox("UcMonitorVideoTip_6");
                         return;
@@ -464,7 +463,7 @@ namespace DoorManageToolsClient
             if (LoginUtil.GetLoginId(DevInfo.Id) == IntPtr.Zero) { return; }
 
             string mediaPath = monitorConfig.txtStoragePath.Text.ToString() + @"\VideoPath";
-            if (mediaPath == "")
+            if (monitorConfig.txtStoragePath.Text.ToString() == "")
             {
                 MessageBox.Show(ResourceUtil.GetResourceKey("UcMonitorVideoTip_1"));
                 return;

@@ -1,7 +1,6 @@
 using DoorManageToolsClient.Util;
 using System.Windows.Controls;
 using System.Linq;
-using DoorManageToolsClient.ViewModel;
 using System.Windows;
 using static netsdk.GPNPSDKEnum;
 
@@ -84,14 +83,14 @@ namespace DoorManageToolsClient.UCControl
 		private void UcAdvancedConfig_Loaded(object sender, RoutedEventArgs e)
 		{
 			//图像参数
-			ComboBoxDicUtil.BindingComboBox(cmbMirror, ComboBoxDicUtil.BooleanDic(), EN_GALTERIO_BOOL_TYPE.EN_GALTERIO_BOOL_FALSE);
-			ComboBoxDicUtil.BindingComboBox(cmbFlip, ComboBoxDicUtil.BooleanDic(), EN_GALTERIO_BOOL_TYPE.EN_GALTERIO_BOOL_FALSE);
-			ComboBoxDicUtil.BindingComboBox(cmbIRcutDayTimeEnable, ComboBoxDicUtil.BooleanDic(), EN_GALTERIO_BOOL_TYPE.EN_GALTERIO_BOOL_FALSE);
-			ComboBoxDicUtil.BindingComboBox(cmbOverLight, ComboBoxDicUtil.BooleanDic(), EN_GALTERIO_BOOL_TYPE.EN_GALTERIO_BOOL_FALSE);
-			ComboBoxDicUtil.BindingComboBox(cmbWDR, ComboBoxDicUtil.BooleanDic(), EN_GALTERIO_BOOL_TYPE.EN_GALTERIO_BOOL_FALSE);
-			ComboBoxDicUtil.BindingComboBox(cmbImageStyle, ComboBoxDicUtil.ImageStyleDic(), EN_IMAGE_STYLE_TYPE.EN_IMAGE_STYLE_BW);
-			ComboBoxDicUtil.BindingComboBox(cmbDigitalNR, ComboBoxDicUtil.DigitalNRDic(), EN_DIGITAL_NR_TYPE.EN_DIGITAL_NR_TYPE_OFF);
-			ComboBoxDicUtil.BindingComboBox(cmbBackLightRegion, ComboBoxDicUtil.BackLightRegionDic(), EN_BACK_LIGHT_REGION_TYPE.EN_BACK_LIGHT_REGION_TYPE_OFF);
+			ComboBoxDicUtil.BindingComboBox(cmbMirror, ComboBoxDicUtil.BooleanDic(), EN_GALTERIO_BOOL_TYPE.EN_GALTERIO_FALSE);
+			ComboBoxDicUtil.BindingComboBox(cmbFlip, ComboBoxDicUtil.BooleanDic(), EN_GALTERIO_BOOL_TYPE.EN_GALTERIO_FALSE);
+			ComboBoxDicUtil.BindingComboBox(cmbIRcutDayTimeEnable, ComboBoxDicUtil.BooleanDic(), EN_GALTERIO_BOOL_TYPE.EN_GALTERIO_FALSE);
+			ComboBoxDicUtil.BindingComboBox(cmbOverLight, ComboBoxDicUtil.BooleanDic(), EN_GALTERIO_BOOL_TYPE.EN_GALTERIO_FALSE);
+			ComboBoxDicUtil.BindingComboBox(cmbWDR, ComboBoxDicUtil.BooleanDic(), EN_GALTERIO_BOOL_TYPE.EN_GALTERIO_FALSE);
+			ComboBoxDicUtil.BindingComboBox(cmbImageStyle, ComboBoxDicUtil.ImageStyleDic(), EN_IMAGE_STYLE_TYPE.EN_IMAGE_STYLE_1);
+			ComboBoxDicUtil.BindingComboBox(cmbDigitalNR, ComboBoxDicUtil.DigitalNRDic(), EN_DIGITAL_NR_TYPE.EN_DIGITALNR_MODE_NORMAL);
+			ComboBoxDicUtil.BindingComboBox(cmbBackLightRegion, ComboBoxDicUtil.BackLightRegionDic(), EN_BACK_LIGHT_REGION_TYPE.EN_BACK_LIGHT_REGION_NULL);
 
 			//视频参数
 			ComboBoxDicUtil.BindingComboBox(cmbChannelId, ComboBoxDicUtil.ChannelIdDic(), null);
@@ -108,7 +107,7 @@ namespace DoorManageToolsClient.UCControl
 			ComboBoxDicUtil.BindingComboBox(cmbDeviceLang, ComboBoxDicUtil.DeviceLangDic(), ComboBoxDicUtil.DeviceLangDic().Keys.FirstOrDefault());
 
 			//录像统计参数
-			ComboBoxDicUtil.BindingComboBox(cmbDeleteEnable, ComboBoxDicUtil.BooleanDic(), EN_GALTERIO_BOOL_TYPE.EN_GALTERIO_BOOL_FALSE);
+			ComboBoxDicUtil.BindingComboBox(cmbDeleteEnable, ComboBoxDicUtil.BooleanDic(), EN_GALTERIO_BOOL_TYPE.EN_GALTERIO_FALSE);
 			ComboBoxDicUtil.BindingComboBox(cmbShowSnap, ComboBoxDicUtil.SnapshotDic(), ComboBoxDicUtil.SnapshotDic().Keys.FirstOrDefault());
 			ComboBoxDicUtil.BindingComboBox(cmbShowTempDisp, ComboBoxDicUtil.TempDispDic(), ComboBoxDicUtil.TempDispDic().Keys.FirstOrDefault());
 		}

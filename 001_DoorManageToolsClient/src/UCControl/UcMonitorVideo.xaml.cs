@@ -1,7 +1,6 @@
 using DoorManageToolsClient.Converter;
 using DoorManageToolsClient.Entity;
 using DoorManageToolsClient.Forms;
-using DoorManageToolsClient.Service;
 using DoorManageToolsClient.Util;
 using netsdk;
 using System;
@@ -85,15 +84,15 @@ namespace DoorManageToolsClient.UCControl
 
         private void UcMonitorVideo_Loaded(object sender, RoutedEventArgs e)
         {
-            GPNPSDKEnum.EN_VIDEO_CODETYPE_TYPE videoCode = GPNPSDKEnum.EN_VIDEO_CODETYPE_TYPE.GP_PT_VIDEO_CODETYPE_H264;
+            GPNPSDKEnum.EN_VIDEO_CODETYPE_TYPE videoCode = GPNPSDKEnum.EN_VIDEO_CODETYPE_TYPE.EN_CODETYPE_H264;
             if (monitorViewModel.AdvancedConfigVM != null) 
             {
                 DoorManageToolsClient.Entity.Property param = monitorViewModel.AdvancedConfigVM.OnCmdGetVideoParam();
                 if (param != null)
                 {
-                    // Any CodeType other than exactly "H264" selects MJPEG. H264 stays when there
+                    // Any CodeType other than exactly "H264" selects H265. H264 stays when there
                     // is no advanced config or no parameter.
-                    videoCode = param.CodeType.Equals("H264") ? GPNPSDKEnum.EN_VIDEO_CODETYPE_TYPE.GP_PT_VIDEO_CODETYPE_H264 : GPNPSDKEnum.EN_VIDEO_CODETYPE_TYPE.GP_PT_VIDEO_CODETYPE_MJPEG;
+                    videoCode = param.CodeType.Equals("H264") ? GPNPSDKEnum.EN_VIDEO_CODETYPE_TYPE.EN_CODETYPE_H264 : GPNPSDKEnum.EN_VIDEO_CODETYPE_TYPE.EN_CODETYPE_H265;
                 }
             }
             //编码类型

@@ -1,6 +1,5 @@
 using DoorManageToolsClient.Entity;
 using DoorManageToolsClient.Forms;
-using DoorManageToolsClient.Service;
 using DoorManageToolsClient.Util;
 using System;
 using System.Windows;

@@ -1,3 +1,4 @@
+using DoorManageToolsClient.Entity;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -45,6 +46,12 @@ namespace DoorManageToolsClient.Util
                 return true;
             }
             return false;
+        }
+
+        /// <summary> 设备HTTP请求的认证信息 </summary>
+        public static AuthorizationBase GetAuthorization(string account, string pwd)
+        {
+            return new AuthorizationBase(account, pwd);
         }
 
         /// <summary> 程序文件版本 </summary>

@@ -1,8 +1,12 @@
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System.Collections.Generic;
+using System.Configuration;
+using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Windows.Media.Imaging;
 
 namespace DoorManageToolsClient.Util
 {
@@ -41,6 +45,86 @@ namespace DoorManageToolsClient.Util
         {
             OpenFileDialog dialog = new OpenFileDialog { Filter = filter, DefaultExt = defaultExt };
             return dialog.ShowDialog() == true ? dialog.FileName : "";
+        }
+
+        /// <summary>
+        /// The file chosen in a save-file dialog, or "" on cancel.
+        /// </summary>
+        public static string GetSaveFilePath(string filter, string defaultExt)
+        {
+            SaveFileDialog dialog = new SaveFileDialog { Filter = filter, DefaultExt = defaultExt };
+            return dialog.ShowDialog() == true ? dialog.FileName : "";
+        }
+
+        /// <summary>
+        /// Writes key = value into the appSettings of the program's config file.
+        /// </summary>
+        public static void UpdateAppConfig(string key, string value)
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            if (config.AppSettings.Settings[key] == null)
+            {
+                config.AppSettings.Settings.Add(key, value);
+            }
+            else
+            {
+                config.AppSettings.Settings[key].Value = value;
+            }
+            config.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
+        }
+
+        public static BitmapImage BitmapToBitmapImage(System.Drawing.Bitmap bitmap)
+        {
+            using (MemoryStream stream = new MemoryStream())
+            {
+                bitmap.Save(stream, ImageFormat.Png);
+                stream.Position = 0;
+                return LoadImage(stream);
+            }
+        }
+
+        /// <summary>
+        /// The image of path, read at once so the file is not kept open; fileSize is its length.
+        /// </summary>
+        public static BitmapImage LoadImageFreeze(string path, out long fileSize)
+        {
+            byte[] data = File.ReadAllBytes(path);
+            fileSize = data.Length;
+            using (MemoryStream stream = new MemoryStream(data))
+            {
+                return LoadImage(stream);
+            }
+        }
+
+        private static BitmapImage LoadImage(Stream stream)
+        {
+            BitmapImage image = new BitmapImage();
+            image.BeginInit();
+            image.CacheOption = BitmapCacheOption.OnLoad;
+            image.StreamSource = stream;
+            image.EndInit();
+            image.Freeze();
+            return image;
+        }
+
+        public static void SaveBitmapImageToFile(BitmapImage bitmap, string path)
+        {
+            JpegBitmapEncoder encoder = new JpegBitmapEncoder();
+            encoder.Frames.Add(BitmapFrame.Create(bitmap));
+            using (FileStream stream = new FileStream(path, FileMode.Create))
+            {
+                encoder.Save(stream);
+            }
+        }
+
+        /// <summary>
+        /// The files of directory with the extension, oldest first.
+        /// </summary>
+        public static List<FileInfo> GetFiles(string directory, string extension)
+        {
+            return new DirectoryInfo(directory).GetFiles("*" + extension)
+                .OrderBy(f => f.LastWriteTime).ToList();
         }
     }
 }
