@@ -675,7 +675,7 @@ namespace DoorManageToolsClient
                         if (!isExistAdmin || selectedItems.Count != 1)
                         {
                             var sucTemp = result.Where(o => { return o == 0; });
-                            if (sucTemp == null)
+                            if (sucTemp.Count() == 0)
                             {
                                 CommonUtil.ShowBox("UcDeviceConfigTip_27");
                             }

@@ -1,4 +1,5 @@
 using DoorManageToolsClient.Entity;
+using DoorManageToolsClient.Entity.HttpReqInfo;
 using DoorManageToolsClient.Util;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -45,6 +46,38 @@ namespace DoorManageToolsClient.Tests
             Assert.Equal("H265", res.Property.CodeType);
             Assert.Equal(new[] { "H264", "H265" }, res.Property.CodeTypeoption);
             Assert.Equal(2048, res.Property.Bitrate);
+        }
+
+        [Fact]
+        public void NetworkAndUserRequestsUseTheDeviceKeys()
+        {
+            var network = new SetDeviceNetworkParamInfoReq
+            {
+                Function = HttpReqConst.FunctionPut,
+                Command = HttpReqCommand.Basic_Network,
+                Ethernet = new Ethernet { ipv4 = "10.0.0.5", dhcp = "false" },
+                WifiEth = new WifiEth { eth_name = "wlan0" },
+                g4 = new G4 { Enable = "true" },
+            };
+            JObject json = JObject.Parse(JsonConvert.SerializeObject(network));
+            Assert.Equal("basic_network", (string)json["Command"]);
+            Assert.Equal("10.0.0.5", (string)json["Ethernet"]["ipv4"]);
+            Assert.Equal("wlan0", (string)json["WifiEth"]["eth_name"]);
+            Assert.Equal("true", (string)json["4G"]["Enable"]);
+            Assert.Null(json["g4"]);
+            Assert.Equal("true", JsonConvert.DeserializeObject<DeviceNetworkParamInfoRes>("{\"4G\":{\"Enable\":\"true\"}}").g4.Enable);
+
+            var user = new SetDeviceUserParamInfoReq
+            {
+                Command = HttpReqCommand.Basic_UserManage,
+                CommandSub = OperateType.UserManage_Sub.usermodify.ToString(),
+                UserInfo = new DeviceUserInfoBase { UserName = "guest", Enable = 1 },
+            };
+            JObject userJson = JObject.Parse(JsonConvert.SerializeObject(user));
+            Assert.Equal("basic_usermanage", (string)userJson["Command"]);
+            Assert.Equal(HttpReqCommand.Basic_UserManage_UserModify, (string)userJson["CommandSub"]);
+            Assert.Equal("guest", (string)userJson["UserInfo"]["UserName"]);
+            Assert.Equal(1, (int)userJson["UserInfo"]["Enable"]);
         }
     }
 }

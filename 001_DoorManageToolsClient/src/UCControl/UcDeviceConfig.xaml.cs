@@ -1,11 +1,8 @@
-using DoorManageToolsClient.MVVM.VModel;
 using DoorManageToolsClient.Util;
 using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using DoorManageToolsClient.MVVM.ViewModels;
-using DoorManageToolsClient.SDKUtils;
 using netsdk;
 using System.Windows.Controls.Primitives;
 using System.Runtime.InteropServices;
@@ -64,7 +61,7 @@ namespace DoorManageToolsClient.UCControl {
         /// 初始化下拉框
         /// </summary>
         private void UcDeviceConfig_Loaded(object sender, RoutedEventArgs e) {
-            ComboBoxDicUtil.BindingComboBox(cbEncryptType, ComboBoxDicUtil.EncryptTypeDic(), GPNPSDKBasic.EN_WIFI_PWD_ENCRYPTION_TYPE.ALVEREN_E_DEVICE_COMMON_WIFI_ENCRYPTION_TYPE_WEP);
+            ComboBoxDicUtil.BindingComboBox(cbEncryptType, ComboBoxDicUtil.EncryptTypeDic(), GPNPSDKBasic.EN_WIFI_PWD_ENCRYPTION_TYPE.EN_WIFI_PWD_ENCRYPTION_WEP);
             ComboBoxDicUtil.BindingComboBox(cbSignal, ComboBoxDicUtil.SignalChannel(), 6);
         }
 
