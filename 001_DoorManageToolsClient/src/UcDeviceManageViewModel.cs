@@ -164,8 +164,8 @@ namespace DoorManageToolsClient
         }
 
         /// <summary>
-        /// When every row is selected the whole list is cleared. Otherwise only the row at
-        /// SelectedIndex is removed, and nothing happens when no row is selected (index -1).
+        /// When every row is selected the whole list is cleared. Otherwise every selected row is
+        /// removed, and nothing happens when no row is selected.
         /// </summary>
         private void OnCmdTimeScheduleDelete()
         {
@@ -179,11 +179,10 @@ namespace DoorManageToolsClient
             }
             else
             {                
-                if (deviceManage.dgTimeSchedule.SelectedIndex < 0)
+                foreach (TimeScheduleInfo selected in deviceManage.dgTimeSchedule.SelectedItems.Cast<TimeScheduleInfo>().ToList())
                 {
-                    return;
+                    TimeScheduleInfoList.Remove(selected);
                 }
-                TimeScheduleInfoList.RemoveAt(deviceManage.dgTimeSchedule.SelectedIndex);
             }
             deviceManage.dgTimeSchedule.ItemsSource = TimeScheduleInfoList;
         }

@@ -79,5 +79,31 @@ namespace DoorManageToolsClient.Tests
             Assert.Equal("guest", (string)userJson["UserInfo"]["UserName"]);
             Assert.Equal(1, (int)userJson["UserInfo"]["Enable"]);
         }
+
+        [Fact]
+        public void AccessRequestComesReadyToFillAndSendsOnlyNewPictures()
+        {
+            var req = new SetDeviceManageInfoReq { Command = HttpReqCommand.Gpacs_Accessinfo };
+            req.AlarmIn.LinkageDoor.Enable = 1;
+            req.Recognition.LivingBody.Infrared = 1;
+            req.ScreenProtection.PictureSize = -1;
+            req.Display.Logo = "AAEC";
+            req.Display.LogoSize = 3;
+            req.TimeSection.Add(new TimeSection { Start = "08:00:00", Stop = "12:00:00" });
+
+            JObject json = JObject.Parse(JsonConvert.SerializeObject(req));
+
+            Assert.Equal(1, (int)json["AlarmIn"]["LinkageDoor"]["Enable"]);
+            Assert.Equal(1, (int)json["Recognition"]["LivingBody"]["Infrared"]);
+            Assert.Equal("08:00:00", (string)json["TimeSection"][0]["Start"]);
+            Assert.Equal(-1, (int)json["ScreenProtection"]["PictureSize"]);
+            Assert.Null(json["ScreenProtection"]["Picture"]);
+            Assert.Null(json["ScreenProtection"]["PicturePath"]);
+            Assert.Equal("AAEC", (string)json["Display"]["Logo"]);
+
+            var res = JsonConvert.DeserializeObject<DeviceManageInfoRes>("{\"ScreenProtection\":{\"PicturePath\":\"/img/s.jpg\"},\"TimeSection\":[{\"Start\":\"01:00:00\",\"Stop\":\"02:00:00\"}]}");
+            Assert.Equal("/img/s.jpg", res.ScreenProtection.PicturePath);
+            Assert.Equal("02:00:00", res.TimeSection[0].Stop);
+        }
     }
 }

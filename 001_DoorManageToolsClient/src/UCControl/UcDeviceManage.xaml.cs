@@ -1,5 +1,3 @@
-using DoorManageToolsClient.MVVM.ViewModels;
-using DoorManageToolsClient.SDKUtils;
 using DoorManageToolsClient.Util;
 using netsdk;
 using System.Windows;
@@ -20,18 +18,18 @@ namespace DoorManageToolsClient.UCControl {
         /// Fills each combo box from its dictionary, with the named value as the initial choice.
         /// </summary>
         private void UcDeviceManage_Loaded(object sender, RoutedEventArgs e) {
-            ComboBoxDicUtil.BindingComboBox(cmbOpenWay, ComboBoxDicUtil.AccessOpenWayDic(), GPNPSDKFaceAccess.EN_ACCESS_OPEN_WAY.ALVEREN_ACCESS_OPEN_WAY_REMOTE);
-            ComboBoxDicUtil.BindingComboBox(cmbDoorAct, ComboBoxDicUtil.AccessDoorStatusDic(), GPNPSDKFaceAccess.EN_ACCESS_DOOR_STATUS.ALVEREN_ACCESS_DOOR_STATUS_UNKNOWN);
-            ComboBoxDicUtil.BindingComboBox(cmbWiegandMode, ComboBoxDicUtil.AccessWiegandModeDic(), GPNPSDKFaceAccess.EN_ACCESS_WIEGAND_MODE.ALVEREN_ACCESS_WIEGAND_MODE_NORMAL);
-            ComboBoxDicUtil.BindingComboBox(cmbWiegandType, ComboBoxDicUtil.AccessWiegandTypeDic(), GPNPSDKFaceAccess.EN_ACCESS_WIEGAND_TYPE.ALVEREN_ACCESS_WIEGAND_TYPE_26);
-            ComboBoxDicUtil.BindingComboBox(cmbWiegandData, ComboBoxDicUtil.AccessWiegandDataDic(), GPNPSDKFaceAccess.EN_ACCESS_WIEGAND_DATA.ALVEREN_ACCESS_WIEGAND_DATA_TYPE_ID);
+            ComboBoxDicUtil.BindingComboBox(cmbOpenWay, ComboBoxDicUtil.AccessOpenWayDic(), GPNPSDKFaceAccess.EN_ACCESS_OPEN_WAY.EN_ACCESS_OPEN_WAY_FACEONLY);
+            ComboBoxDicUtil.BindingComboBox(cmbDoorAct, ComboBoxDicUtil.AccessDoorStatusDic(), GPNPSDKFaceAccess.EN_ACCESS_DOOR_STATUS.EN_ACCESS_DOOR_STATUS_OPEN);
+            ComboBoxDicUtil.BindingComboBox(cmbWiegandMode, ComboBoxDicUtil.AccessWiegandModeDic(), GPNPSDKFaceAccess.EN_ACCESS_WIEGAND_MODE.EN_ACCESS_WIEGAND_MODE_INPUT);
+            ComboBoxDicUtil.BindingComboBox(cmbWiegandType, ComboBoxDicUtil.AccessWiegandTypeDic(), GPNPSDKFaceAccess.EN_ACCESS_WIEGAND_TYPE.EN_ACCESS_WIEGAND_TYPE_26);
+            ComboBoxDicUtil.BindingComboBox(cmbWiegandData, ComboBoxDicUtil.AccessWiegandDataDic(), GPNPSDKFaceAccess.EN_ACCESS_WIEGAND_DATA.EN_ACCESS_WIEGAND_DATA_ID);
             // The door status dictionary also backs cmbDoorAct and cmbLinkageDoor; all three start
-            // at UNKNOWN.
-            ComboBoxDicUtil.BindingComboBox(cmbAlarmStatus, ComboBoxDicUtil.AccessDoorStatusDic(), GPNPSDKFaceAccess.EN_ACCESS_DOOR_STATUS.ALVEREN_ACCESS_DOOR_STATUS_UNKNOWN);
-            ComboBoxDicUtil.BindingComboBox(cmbLinkageDoor, ComboBoxDicUtil.AccessDoorStatusDic(), GPNPSDKFaceAccess.EN_ACCESS_DOOR_STATUS.ALVEREN_ACCESS_DOOR_STATUS_UNKNOWN);
-            ComboBoxDicUtil.BindingComboBox(cmbTimeSchedule, ComboBoxDicUtil.AccessTimeScheduledic(), GPNPSDKFaceAccess.EN_ACCESS_TIME_SCHEDULE.ALVEREN_ACCESS_TIME_SCHEDULE_OUTER);
-            ComboBoxDicUtil.BindingComboBox(cmbDisplaySuccessVoice, ComboBoxDicUtil.AccessVoiceSuccessDic(), GPNPSDKFaceAccess.EN_ACCESS_SUCCESS_VOICE.ALVEREN_ACCESS_SUCCESS_VOICE_NONE);
-            ComboBoxDicUtil.BindingComboBox(cmbDisplayFailureVoice, ComboBoxDicUtil.AccessVoiceFailureDic(), GPNPSDKFaceAccess.EN_ACCESS_FAILURE_VOICE.ALVEREN_ACCESS_FAILURE_VOICE_NONE);
+            // at its first status.
+            ComboBoxDicUtil.BindingComboBox(cmbAlarmStatus, ComboBoxDicUtil.AccessDoorStatusDic(), GPNPSDKFaceAccess.EN_ACCESS_DOOR_STATUS.EN_ACCESS_DOOR_STATUS_OPEN);
+            ComboBoxDicUtil.BindingComboBox(cmbLinkageDoor, ComboBoxDicUtil.AccessDoorStatusDic(), GPNPSDKFaceAccess.EN_ACCESS_DOOR_STATUS.EN_ACCESS_DOOR_STATUS_OPEN);
+            ComboBoxDicUtil.BindingComboBox(cmbTimeSchedule, ComboBoxDicUtil.AccessTimeScheduledic(), GPNPSDKFaceAccess.EN_ACCESS_TIME_SCHEDULE.EN_ACCESS_TIME_STRATEGY_ALLDAY);
+            ComboBoxDicUtil.BindingComboBox(cmbDisplaySuccessVoice, ComboBoxDicUtil.AccessVoiceSuccessDic(), GPNPSDKFaceAccess.EN_ACCESS_SUCCESS_VOICE.EN_ACCESS_VOICE_WELCOME);
+            ComboBoxDicUtil.BindingComboBox(cmbDisplayFailureVoice, ComboBoxDicUtil.AccessVoiceFailureDic(), GPNPSDKFaceAccess.EN_ACCESS_FAILURE_VOICE.EN_ACCESS_VOICE_UNREGISTERED);
         }
 
         /// <summary> 界面初始化</summary>

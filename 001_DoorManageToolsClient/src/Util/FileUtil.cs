@@ -126,5 +126,34 @@ namespace DoorManageToolsClient.Util
             return new DirectoryInfo(directory).GetFiles("*" + extension)
                 .OrderBy(f => f.LastWriteTime).ToList();
         }
+
+        /// <summary>
+        /// The file's bytes, or null when it cannot be read.
+        /// </summary>
+        public static byte[] ReadFileToByte(string path)
+        {
+            try
+            {
+                return File.ReadAllBytes(path);
+            }
+            catch (IOException)
+            {
+                return null;
+            }
+            catch (System.UnauthorizedAccessException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The file as Base64, with its length in bytes in size.
+        /// </summary>
+        public static string ImgToBase64(string path, out int size)
+        {
+            byte[] data = File.ReadAllBytes(path);
+            size = data.Length;
+            return System.Convert.ToBase64String(data);
+        }
     }
 }
