@@ -181,6 +181,7 @@ namespace DoorManageToolsClient
                             if (result == 0)
                             {
                                 MessageBox.Show(ResourceUtil.GetResourceKey("UcPeriodInfoTip_1"));                              
+                                SearchPeriodInfos();
                             }
                             else
                             {
@@ -561,7 +562,7 @@ namespace DoorManageToolsClient
                 MessageBox.Show(ResourceUtil.GetResourceKey("UcPeriodInfoTip_7"));
                 SearchPeriodInfos();
             }
-            else if (v != null && v.Count() < listRes.Count)
+            else if (v.Count() > 0)
             {
                 MessageBox.Show(string.Format(ResourceUtil.GetResourceKey("UcPeriodInfoTip_8")));
                 SearchPeriodInfos();
