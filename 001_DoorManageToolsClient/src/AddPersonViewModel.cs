@@ -108,12 +108,12 @@ namespace DoorManageToolsClient
                     openFileCommand = new RelayCommand(x =>
                     {
                         // 打开文件对话框设置参数
-                        imgPath = FileUtil.GetOponFilePath("jpg" + ResourceUtil.GetResourceKey("AddPersonTip_2") + "|*.jpg", "jpg");
-                        // imgPath is overwritten even when the dialog returns empty, so cancelling
-                        // a later pick drops an earlier choice while the old image stays on
-                        // screen.
-                        if (!String.IsNullOrEmpty(imgPath))
+                        string localPath = FileUtil.GetOponFilePath("jpg" + ResourceUtil.GetResourceKey("AddPersonTip_2") + "|*.jpg", "jpg");
+                        // imgPath changes only when a file was chosen, so cancelling a later pick
+                        // keeps the earlier choice that stays on screen.
+                        if (!String.IsNullOrEmpty(localPath))
                         {
+                            imgPath = localPath;
                             long fileSize;
                             BitmapImage bi = FileUtil.LoadImageFreeze(imgPath, out fileSize);
                             if (null != bi)

@@ -419,6 +419,10 @@ namespace DoorManageToolsClient
 
                         SearchHandle(true);
                     }
+                    else
+                    {
+                        windowProgressBar.CloseProgressBar();
+                    }
                 }
                 catch (Exception e)
                 {

@@ -1,5 +1,4 @@
 using DoorManageToolsClient.Entity;
-using DoorManageToolsClient.Plugin;
 using DoorManageToolsClient.Util;
 using System;
 using System.Collections.Generic;

@@ -31,6 +31,14 @@ namespace DoorManageToolsClient.Util
         }
 
         /// <summary>
+        /// Writes data to path, replacing the file.
+        /// </summary>
+        public static void WriteFile(string path, byte[] data)
+        {
+            File.WriteAllBytes(path, data);
+        }
+
+        /// <summary>
         /// Writes obj to path as UTF-8 JSON.
         /// </summary>
         public static void WriteFile(string path, object obj)
@@ -45,6 +53,17 @@ namespace DoorManageToolsClient.Util
         {
             OpenFileDialog dialog = new OpenFileDialog { Filter = filter, DefaultExt = defaultExt };
             return dialog.ShowDialog() == true ? dialog.FileName : "";
+        }
+
+        /// <summary>
+        /// The folder chosen in a folder dialog, or "" on cancel.
+        /// </summary>
+        public static string GetSavePath()
+        {
+            using (System.Windows.Forms.FolderBrowserDialog dialog = new System.Windows.Forms.FolderBrowserDialog())
+            {
+                return dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK ? dialog.SelectedPath : "";
+            }
         }
 
         /// <summary>
