@@ -1,7 +1,6 @@
 using DoorManageToolsClient.Entity;
 using DoorManageToolsClient.Forms;
 using DoorManageToolsClient.Util;
-using MyXls;
 using netsdk;
 using System;
 using System.Collections.Generic;
@@ -523,9 +522,9 @@ namespace DoorManageToolsClient
             openRecordInfo.StTime = param.stDateTime.stTime.u32Hour.ToString().PadLeft(2, zero) + ":" + param.stDateTime.stTime.u32Minute.ToString().PadLeft(2, zero) + ":" + param.stDateTime.stTime.u32Second.ToString().PadLeft(2, zero);
             openRecordInfo.U32Milliseconds = Convert.ToInt32(param.stDateTime.u32Milliseconds);
             int count = realTimeRecordInfoList.Count;
-            // Rows are trimmed only when there are more than 20, so after the insert the list
-            // settles at 21 rows, newest first.
-            if (count > 20)
+            // Rows are trimmed once there are 20, so after the insert the list holds 20 rows,
+            // newest first.
+            if (count >= 20)
             {
                 realTimeRecordInfoList.RemoveAt(count - 1);
             }

@@ -20,6 +20,7 @@ namespace DoorManageToolsClient.Tests
         [InlineData(typeof(GPNPSDKOutin.ST_CFG_OUTIN_WHITELIST_UPDATE), 11608)]
         [InlineData(typeof(GPNPSDKOutin.ST_CFG_OUTIN_WHITELIST_DEL), 4804)]
         [InlineData(typeof(GPNPSDKFaceAccess._ST_OPT_FACE_REC_DELETE), 68)]
+        [InlineData(typeof(GPNPSDKFaceAccess.ST_ALVEREN_ACCESS_HOLIDAY), 4 + 366 * 12)]
         [InlineData(typeof(GPNPSDKFaceAccess.ST_OPT_ACCESS_TIMESEC_LIST), 93708)]
         [InlineData(typeof(GPNPSDKFaceAccess.ST_OPT_FACE_RECORD_QUERY_RECORD), 616)]
         [InlineData(typeof(GPNPSDKBasic.ST_DEVICE_MODULE_STATUS), 12)]

@@ -97,6 +97,31 @@ namespace DoorManageToolsClient.Util
             WriteLines(CsvFile(filePath, title), pageIndex > 1, rows);
         }
 
+        /// <summary>
+        /// Writes one page of access records (page 1 starts the file with the headers), counting
+        /// each record on progress.
+        /// </summary>
+        public static void ExportRecordsToCSV(string title, List<OpenRecordInfo> records, List<string> headers, DeviceInfo device,
+            UcOpenRecordViewModel ucOpenRecordViewModel, ShowProgressViewModel progressViewModel, string filePath, int pageIndex)
+        {
+            List<IEnumerable<string>> rows = new List<IEnumerable<string>>();
+            if (pageIndex == 1)
+            {
+                rows.Add(headers);
+            }
+            foreach (OpenRecordInfo record in records)
+            {
+                rows.Add(new[]
+                {
+                    record.SzID, record.SzName, record.SzGroupID, record.Sex, record.StDateTime, record.S32OpenStatusStr,
+                    record.S32RecordTypeStr, record.FTemperature, record.SzCardID, record.SzIdNo,
+                    record.FRecognitionScore.ToString(), record.SzSmallImagePath
+                });
+                Step(progressViewModel);
+            }
+            WriteLines(CsvFile(filePath, title), pageIndex > 1, rows);
+        }
+
         private static IEnumerable<string> PersonCells(PersonInfo person)
         {
             return new[]

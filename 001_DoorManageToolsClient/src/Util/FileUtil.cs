@@ -174,5 +174,28 @@ namespace DoorManageToolsClient.Util
             size = data.Length;
             return System.Convert.ToBase64String(data);
         }
+
+        /// <summary>
+        /// The image at url, or null when it cannot be fetched or read.
+        /// </summary>
+        public static BitmapImage LoadHttpUrlImg(string url)
+        {
+            try
+            {
+                using (System.Net.WebClient client = new System.Net.WebClient())
+                using (MemoryStream stream = new MemoryStream(client.DownloadData(url)))
+                {
+                    return LoadImage(stream);
+                }
+            }
+            catch (System.Net.WebException)
+            {
+                return null;
+            }
+            catch (System.NotSupportedException)
+            {
+                return null;
+            }
+        }
     }
 }
