@@ -1,6 +1,9 @@
+using DoorManageToolsClient.Control;
 using DoorManageToolsClient.Util;
 using netsdk;
 using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using System.Windows;
 
 namespace DoorManageToolsClient
@@ -14,6 +17,12 @@ namespace DoorManageToolsClient
         /// Held in a field so the delegate stays alive while the SDK holds its pointer.
         /// </summary>
         private readonly GPNPSDK.ALVEREN_SDK_MESSAGE_CALLBACK messageCallback;
+        private readonly GPNPSDK.ALVEREN_SDK_EVENT_CALLBACK eventCallback;
+
+        /// <summary>
+        /// 设备属性面板, one per logged-in device, built after its login
+        /// </summary>
+        private readonly Dictionary<DeviceInfo, UcDeviceProperty> devicePanels = new Dictionary<DeviceInfo, UcDeviceProperty>();
 
         public MainWindow()
         {
@@ -24,6 +33,38 @@ namespace DoorManageToolsClient
 
             messageCallback = MessageCallback;
             GPNPSDK.ALVEREN_SDK_SetMessageCallback(messageCallback, IntPtr.Zero);
+            eventCallback = EventCallback;
+            GPNPSDK.ALVEREN_SDK_SetEventCallback(eventCallback, IntPtr.Zero);
+            dgDevices.SelectionChanged += (sender, e) => ShowPanel(dgDevices.SelectedItem as DeviceInfo);
+        }
+
+        /// <summary>
+        /// An access event goes, on the UI thread, to the live records of its device's panel.
+        /// </summary>
+        private void EventCallback(IntPtr hUserID, GPNPSDKEvent.EN_ALVEREN_EVENT_TYPE s32EventType, IntPtr pEventData, int s32DataLen, IntPtr pUser)
+        {
+            if (s32EventType != GPNPSDKEvent.EN_ALVEREN_EVENT_TYPE.EN_ALVEREN_EVENT_ACCESS || s32DataLen < GPNPSDK.ALVEREN_EVENT_DATA_SIZE)
+            {
+                return;
+            }
+            // The payload is copied now; the SDK owns pEventData only during this call.
+            GPNPSDKEvent.ST_ALVEREN_EVENT_ACCESS access = Marshal.PtrToStructure<GPNPSDKEvent.ST_ALVEREN_EVENT_ACCESS>(pEventData);
+            Dispatcher.BeginInvoke(new Action(() =>
+            {
+                DeviceInfo device = LoginUtil.GetLoginDeviceInfo(hUserID);
+                if (device != null && devicePanels.TryGetValue(device, out UcDeviceProperty panel))
+                {
+                    (panel.ucOpenRecord.DataContext as UcOpenRecordViewModel).AddOpenRecord(access, device.Ip);
+                }
+            }));
+        }
+
+        /// <summary>
+        /// Shows the panel of the device, or none when it has no panel.
+        /// </summary>
+        private void ShowPanel(DeviceInfo device)
+        {
+            ccDeviceProperty.Content = device != null && devicePanels.TryGetValue(device, out UcDeviceProperty panel) ? panel : null;
         }
 
         /// <summary>
@@ -44,6 +85,15 @@ namespace DoorManageToolsClient
         {
             DeviceInfo device = LoginUtil.GetLoginDeviceInfo(hUserID);
             string id = device?.Id;
+            if (device != null && devicePanels.TryGetValue(device, out UcDeviceProperty panel))
+            {
+                panel.ucMonitorVideoViewModel.CloseVideo();
+                devicePanels.Remove(device);
+                if (ccDeviceProperty.Content == panel)
+                {
+                    ccDeviceProperty.Content = null;
+                }
+            }
             LoginUtil.DelLoginId(hUserID, isPassive);
             if (device != null)
             {
@@ -58,10 +108,17 @@ namespace DoorManageToolsClient
         private void BtnLogin_Click(object sender, RoutedEventArgs e)
         {
             DeviceInfo device = (DeviceInfo)((FrameworkElement)sender).DataContext;
-            if (LoginUtil.GetLoginId(device.Id) == IntPtr.Zero && LoginUtil.LoginDevice(device))
+            // A device already logged in (from the search dialog) only gets its panel.
+            if (LoginUtil.GetLoginId(device.Id) != IntPtr.Zero || LoginUtil.LoginDevice(device))
             {
                 device.IsOnline = true;
+                if (!devicePanels.ContainsKey(device))
+                {
+                    devicePanels[device] = new UcDeviceProperty(device);
+                }
                 dgDevices.Items.Refresh();
+                dgDevices.SelectedItem = device;
+                ShowPanel(device);
             }
         }
 

@@ -22,7 +22,7 @@ namespace DoorManageToolsClient.Control
             InitializeComponent();
 
             // The login id is looked up once by device id, when the control is built.
-            long loginUserIntPtr = LoginUtil.GetLoginId(deviceInfo.Id);
+            IntPtr loginUserIntPtr = LoginUtil.GetLoginId(deviceInfo.Id);
 
             this.DataContext = new UcDevicePropertyViewModel() 
             { 
