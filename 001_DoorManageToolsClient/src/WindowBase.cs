@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Windows;
 
 namespace DoorManageToolsClient
@@ -12,13 +11,11 @@ namespace DoorManageToolsClient
         private bool isClosed;
 
         /// <summary>
-        /// Makes the active window (the main window when none is active) the owner of the window
-        /// and centres it there.
+        /// Makes the main window the owner of the window and centres it there.
         /// </summary>
         protected void SetWindowProperty(Window window)
         {
-            Window owner = Application.Current.Windows.OfType<Window>().FirstOrDefault(w => w.IsActive && w != window)
-                ?? WindowUtil.MainWindow;
+            Window owner = WindowUtil.MainWindow;
             if (owner != null && owner != window && owner.IsLoaded)
             {
                 window.Owner = owner;
