@@ -419,7 +419,6 @@ namespace DoorManageToolsClient
                     // than now.
                     string sysTime = DateTime.Now.ToString("HHmmss");
                     string start = monitorConfig.ucTimeEx.GetStartTime().Replace(":", "");
-                    string end = monitorConfig.ucTimeEx.GetEndTime().Replace(":", "");
 
                     if (int.Parse(sysTime) > int.Parse(start))
                     {
