@@ -61,12 +61,13 @@ namespace DoorManageToolsClient.Control
         }
 
         /// <summary>
-        /// SelectionChanged also bubbles up from selectors nested in the pages, such as combo boxes
-        /// and grids. Those events are marked handled here and load nothing.
+        /// SelectionChanged also bubbles up from selectors nested in the pages, such as combo boxes,
+        /// grids and the records page's own TabControl. Only tabDeviceProperties loads a page; the
+        /// nested events are marked handled here and load nothing.
         /// </summary>
         private void TabDeviceProperties_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (!(e.Source is TabControl))
+            if (e.Source != tabDeviceProperties)
             {
                 e.Handled = true;
                 return;
