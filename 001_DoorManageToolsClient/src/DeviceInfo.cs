@@ -1,4 +1,6 @@
+using DoorManageToolsClient.Util;
 using Newtonsoft.Json;
+using System;
 
 namespace DoorManageToolsClient
 {
@@ -36,9 +38,9 @@ namespace DoorManageToolsClient
         public string SzAlgorithmVersion { get; set; }
         public string ImgProperty { get; set; }
 
-        /// <summary> 已登录, shown in the main window's list </summary>
+        /// <summary> 已登录 (LoginUtil holds a handle for this ID), shown in the main window's list </summary>
         [JsonIgnore]
-        public bool IsOnline { get; set; }
+        public bool IsOnline => LoginUtil.GetLoginId(Id) != IntPtr.Zero;
 
         /// <summary> 批量升级进度 </summary>
         [JsonIgnore]

@@ -128,6 +128,8 @@ namespace DoorManageToolsClient
         {
             formSearchDevice = new FormSearchDevice();
             formSearchDevice.ShowDialog();
+            // A kept row whose device was logged in from the dialog shows its new state.
+            mainWindow.dgDevices.Items.Refresh();
         }
 
         /// <summary>

@@ -20,9 +20,10 @@ namespace DoorManageToolsClient
         private readonly GPNPSDK.ALVEREN_SDK_EVENT_CALLBACK eventCallback;
 
         /// <summary>
-        /// 设备属性面板, one per logged-in device, built after its login
+        /// 设备属性面板, one per logged-in device ID, built after its login. Keyed by ID because
+        /// LoginUtil may hold another DeviceInfo object for the device than the grid row.
         /// </summary>
-        private readonly Dictionary<DeviceInfo, UcDeviceProperty> devicePanels = new Dictionary<DeviceInfo, UcDeviceProperty>();
+        private readonly Dictionary<string, UcDeviceProperty> devicePanels = new Dictionary<string, UcDeviceProperty>();
 
         public MainWindow()
         {
@@ -52,7 +53,7 @@ namespace DoorManageToolsClient
             Dispatcher.BeginInvoke(new Action(() =>
             {
                 DeviceInfo device = LoginUtil.GetLoginDeviceInfo(hUserID);
-                if (device != null && devicePanels.TryGetValue(device, out UcDeviceProperty panel))
+                if (device != null && devicePanels.TryGetValue(device.Id, out UcDeviceProperty panel))
                 {
                     (panel.ucOpenRecord.DataContext as UcOpenRecordViewModel).AddOpenRecord(access, device.Ip);
                 }
@@ -64,7 +65,7 @@ namespace DoorManageToolsClient
         /// </summary>
         private void ShowPanel(DeviceInfo device)
         {
-            ccDeviceProperty.Content = device != null && devicePanels.TryGetValue(device, out UcDeviceProperty panel) ? panel : null;
+            ccDeviceProperty.Content = device?.Id != null && devicePanels.TryGetValue(device.Id, out UcDeviceProperty panel) ? panel : null;
         }
 
         /// <summary>
@@ -85,10 +86,10 @@ namespace DoorManageToolsClient
         {
             DeviceInfo device = LoginUtil.GetLoginDeviceInfo(hUserID);
             string id = device?.Id;
-            if (device != null && devicePanels.TryGetValue(device, out UcDeviceProperty panel))
+            if (id != null && devicePanels.TryGetValue(id, out UcDeviceProperty panel))
             {
                 panel.ucMonitorVideoViewModel.CloseVideo();
-                devicePanels.Remove(device);
+                devicePanels.Remove(id);
                 if (ccDeviceProperty.Content == panel)
                 {
                     ccDeviceProperty.Content = null;
@@ -100,7 +101,6 @@ namespace DoorManageToolsClient
                 // DelLoginId marks the cached instance with Id "0000"; the row keeps its own Id so
                 // it still matches its saved entry.
                 device.Id = id;
-                device.IsOnline = false;
             }
             dgDevices.Items.Refresh();
         }
@@ -111,10 +111,9 @@ namespace DoorManageToolsClient
             // A device already logged in (from the search dialog) only gets its panel.
             if (LoginUtil.GetLoginId(device.Id) != IntPtr.Zero || LoginUtil.LoginDevice(device))
             {
-                device.IsOnline = true;
-                if (!devicePanels.ContainsKey(device))
+                if (!devicePanels.ContainsKey(device.Id))
                 {
-                    devicePanels[device] = new UcDeviceProperty(device);
+                    devicePanels[device.Id] = new UcDeviceProperty(device);
                 }
                 dgDevices.Items.Refresh();
                 dgDevices.SelectedItem = device;

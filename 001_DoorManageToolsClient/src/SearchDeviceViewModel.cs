@@ -324,6 +324,9 @@ namespace DoorManageToolsClient
                                 info.Ip = strNetworkStart + "." + (ipStartValue++);
                                 this.SetDeviceIp(info);
                             }
+                            // DeviceInfo raises no change notice, so the grid is redrawn to show
+                            // the new addresses.
+                            dataGrid.Items.Refresh();
                         }
                         else
                         {
