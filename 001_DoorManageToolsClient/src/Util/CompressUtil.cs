@@ -13,7 +13,8 @@ namespace DoorManageToolsClient.Util
         /// <summary>
         /// The image as JPEG of at most maxSizeKb KiB: the file itself when it is small enough,
         /// else re-encoded from quality down and, below the lowest quality, at a smaller size.
-        /// Null when the file is not an image.
+        /// Null when the file cannot be read, or is over the limit and not a readable image; a
+        /// file within the limit is returned as it is, image or not.
         /// </summary>
         public static byte[] GetCompressImageBytes(string path, int quality, int maxSizeKb)
         {
@@ -45,7 +46,8 @@ namespace DoorManageToolsClient.Util
                     }
                 }
             }
-            catch (Exception ex) when (ex is IOException || ex is NotSupportedException || ex is UnauthorizedAccessException)
+            catch (Exception ex) when (ex is IOException || ex is NotSupportedException || ex is UnauthorizedAccessException
+                || ex is FileFormatException)
             {
                 return null;
             }

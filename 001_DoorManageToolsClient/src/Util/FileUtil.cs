@@ -105,14 +105,25 @@ namespace DoorManageToolsClient.Util
 
         /// <summary>
         /// The image of path, read at once so the file is not kept open; fileSize is its length.
+        /// Null, with fileSize 0, when the file cannot be read or is not an image.
         /// </summary>
         public static BitmapImage LoadImageFreeze(string path, out long fileSize)
         {
-            byte[] data = File.ReadAllBytes(path);
-            fileSize = data.Length;
-            using (MemoryStream stream = new MemoryStream(data))
+            fileSize = 0;
+            try
             {
-                return LoadImage(stream);
+                byte[] data = File.ReadAllBytes(path);
+                using (MemoryStream stream = new MemoryStream(data))
+                {
+                    BitmapImage image = LoadImage(stream);
+                    fileSize = data.Length;
+                    return image;
+                }
+            }
+            catch (System.Exception ex) when (ex is IOException || ex is System.UnauthorizedAccessException
+                || ex is System.NotSupportedException || ex is FileFormatException)
+            {
+                return null;
             }
         }
 
@@ -193,6 +204,10 @@ namespace DoorManageToolsClient.Util
                 return null;
             }
             catch (System.NotSupportedException)
+            {
+                return null;
+            }
+            catch (FileFormatException)
             {
                 return null;
             }
