@@ -109,7 +109,7 @@ namespace DoorManageToolsClient
         {
             DeviceInfo device = (DeviceInfo)((FrameworkElement)sender).DataContext;
             // A device already logged in (from the search dialog) only gets its panel.
-            if (LoginUtil.GetLoginId(device.Id) != IntPtr.Zero || LoginUtil.LoginDevice(device))
+            if (device.IsOnline || LoginUtil.LoginDevice(device))
             {
                 if (!devicePanels.ContainsKey(device.Id))
                 {
