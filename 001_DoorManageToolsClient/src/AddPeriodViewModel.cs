@@ -115,9 +115,9 @@ namespace DoorManageToolsClient
                             return;
                         }
 
-                        // Num is the count plus one at the time of adding. It is not renumbered
-                        // when rows are removed.
-                        model.Num = periodTimeInfoList.Count + 1;
+                        // Num is one above the highest number in the list, so it stays unique
+                        // after rows are removed.
+                        model.Num = periodTimeInfoList.Select(t => t.Num).DefaultIfEmpty().Max() + 1;
 
                         if (periodTimeInfoList.Count <= 0)
                         {
@@ -227,10 +227,16 @@ namespace DoorManageToolsClient
                         int startMax;
 
                         // Dates are compared as yyyyMMdd integers, e.g. 2024-01-31 becomes
-                        // 20240131. DateTime.Parse throws if a date picker is empty or holds
-                        // unparseable text.
-                        var startMinTemp = DateTime.Parse(model.StartDate).ToString("yyyyMMdd");
-                        var endMinTemp = DateTime.Parse(model.EndDate).ToString("yyyyMMdd");
+                        // 20240131. An empty or unparseable date picker shows a tip instead.
+                        DateTime startDate, endDate;
+                        if (!DateTime.TryParse(model.StartDate, out startDate) || !DateTime.TryParse(model.EndDate, out endDate))
+                        {
+                            CommonUtil.ShowBox("FormAddPeriodTip_3");
+
+                            return;
+                        }
+                        var startMinTemp = startDate.ToString("yyyyMMdd");
+                        var endMinTemp = endDate.ToString("yyyyMMdd");
 
                         int.TryParse(startMinTemp, out startMin);
                         int.TryParse(endMinTemp, out startMax);

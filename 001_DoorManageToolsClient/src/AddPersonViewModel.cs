@@ -5,6 +5,7 @@ using netsdk;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
@@ -169,11 +170,12 @@ namespace DoorManageToolsClient
             string deviceId = deviceInfo.Id;
             FormAddPerson win = WindowSelf as FormAddPerson;
             #region 参数错误判断
-            // These limits count characters, while the buffers filled later are sized in bytes
-            // after UTF-8 conversion. Name is required; every other field may be empty.
+            // These limits count characters. The name, department, nationality, province and city
+            // must also fit their 64- or 32-byte buffers after UTF-8 conversion. Name is required;
+            // every other field may be empty.
             int param_maxlen = 22;
             string param = EncodingUtil.GetCtrlText(win.txtPersonName.Text);
-            if (String.IsNullOrEmpty(param) || param.Length > param_maxlen)
+            if (String.IsNullOrEmpty(param) || param.Length > param_maxlen || Encoding.UTF8.GetByteCount(param) > 64)
             {
                 CommonUtil.ShowBox("FormAddPerson_PersonName_Tip", ""); // 人员姓名不能为空且长度在22以下！
                 return;
@@ -194,21 +196,26 @@ namespace DoorManageToolsClient
                 return;
             }
             param = EncodingUtil.GetCtrlText(win.txtNationality.Text);
-            if (!String.IsNullOrEmpty(param) && param.Length > param_maxlen)
+            if (!String.IsNullOrEmpty(param) && (param.Length > param_maxlen || Encoding.UTF8.GetByteCount(param) > 32))
             {
                 CommonUtil.ShowBox(maxLen_tip, ""); // 输入的国家值超出允许长度
                 return;
             }
             param = EncodingUtil.GetCtrlText(win.txtProvince.Text);
-            if (!String.IsNullOrEmpty(param) && param.Length > param_maxlen)
+            if (!String.IsNullOrEmpty(param) && (param.Length > param_maxlen || Encoding.UTF8.GetByteCount(param) > 32))
             {
                 CommonUtil.ShowBox(maxLen_tip, ""); // 输入省份值超出允许长度
                 return;
             }
             param = EncodingUtil.GetCtrlText(win.txtCity.Text);
-            if (!String.IsNullOrEmpty(param) && param.Length > param_maxlen)
+            if (!String.IsNullOrEmpty(param) && (param.Length > param_maxlen || Encoding.UTF8.GetByteCount(param) > 32))
             {
                 CommonUtil.ShowBox(maxLen_tip, ""); // 输入城市值超出允许长度
+                return;
+            }
+            if (Encoding.UTF8.GetByteCount(EncodingUtil.GetCtrlText(win.txtDepartment.Text)) > 64)
+            {
+                CommonUtil.ShowBox(maxLen_tip, ""); // 输入部门值超出允许长度
                 return;
             }
             param = EncodingUtil.GetCtrlText(win.txtIDCode.Text);
@@ -317,7 +324,7 @@ namespace DoorManageToolsClient
             stFaceData.szID = EncodingUtil.GetCtrlText(win.txtPersonCode.Text);
             int param_maxlen = 64;
             // This is a fixed 64-byte zero-filled buffer; shorter UTF-8 text leaves trailing
-            // zeros, and Array.Copy throws if the converted bytes exceed it.
+            // zeros. OkHandle has checked that the converted bytes fit.
             stFaceData.szName = new byte[param_maxlen];
             byte[] name = EncodingUtil.ANSItoUTF8(EncodingUtil.GetCtrlText(win.txtPersonName.Text));
             if (null != name)
@@ -333,8 +340,7 @@ namespace DoorManageToolsClient
                 Array.Copy(department, stFaceData.stAccessFace.szGroupID, department.Length); //部门ID
             }
             stFaceData.szBirthday = win.dpBirthDay.Text; // 出生日期
-            // Nationality, province and city use 32-byte buffers, against a 30-character input
-            // limit.
+            // Nationality, province and city use 32-byte buffers, checked in OkHandle.
             param_maxlen = 32;
             stFaceData.szNationality = new byte[param_maxlen];
             byte[] nationality = EncodingUtil.ANSItoUTF8(EncodingUtil.GetCtrlText(win.txtNationality.Text));

@@ -14,12 +14,12 @@ namespace DoorManageToolsClient
       
         private void BtnDown_Click(object sender, RoutedEventArgs e)
         {
-            SetTime(true);
+            SetTime(false);
         }
 
         private void BtnUp_Click(object sender, RoutedEventArgs e)
         {
-            SetTime(false);
+            SetTime(true);
         }
         private void SetTime(bool isUp)
         {
@@ -62,6 +62,9 @@ namespace DoorManageToolsClient
             {
                 num--;
             }
+            // Hours wrap within 00-23, minutes and seconds within 00-59.
+            int range = (tb == txtHour) ? 24 : 60;
+            num = (num + range) % range;
             strTime = (num < 10) ? ("0" + num.ToString()) : num.ToString();
             tb.Text = strTime;
         }

@@ -40,9 +40,9 @@ namespace DoorManageToolsClient
         private IpAddressViewModel gatewayViewModel;
         /// <summary>
         /// Counts devices whose upgrade has ended, whether it finished, the login failed, the start
-        /// failed or a status query failed. LoadingUpgradeStatus waits until it equals the number
-        /// of selected devices and then resets it to 0. It is written from worker tasks and from
-        /// the UI thread.
+        /// failed or threw, or a status query failed. LoadingUpgradeStatus waits until it equals
+        /// the number of selected devices and then resets it to 0. It is written from worker tasks
+        /// and from the UI thread, always through Interlocked.
         /// </summary>
         private volatile int upgradeCount = 0;
         // 用于批量升级的文件
@@ -693,7 +693,7 @@ namespace DoorManageToolsClient
                     {
                         // A failed query ends polling and counts the device as done, so the wait
                         // in LoadingUpgradeStatus can end.
-                        ++upgradeCount;
+                        Interlocked.Increment(ref upgradeCount);
                         MessageBox.Show(string.Format(ResourceUtil.GetResourceKey("UcDeviceConfigTip_31") + "{0}", ErroCodeUtil.GetErroInfoByCode(retval)));
                         break;
                     }
@@ -714,7 +714,7 @@ namespace DoorManageToolsClient
                             if (upgradeStatus.dInfo.ShowProgressVM.ProgressNum >= finishRatio)
                             {
                                 // 升级完成
-                                ++upgradeCount;
+                                Interlocked.Increment(ref upgradeCount);
                                 isBreakUpgrade = true;
                                 LoginUtil.DelLoginId(upgradeStatus.m_hUserID, false, false);
                             }
@@ -773,7 +773,7 @@ namespace DoorManageToolsClient
                     isLogin = LoginUtil.LoginDevice(dInfo);
                     if (!isLogin)
                     {
-                        ++upgradeCount;
+                        Interlocked.Increment(ref upgradeCount);
                     }
                 }
                 if (isLogin)
@@ -800,12 +800,15 @@ namespace DoorManageToolsClient
                                 }
                                 else
                                 {
-                                    ++upgradeCount;
+                                    Interlocked.Increment(ref upgradeCount);
                                 }
                             }));
                         }
                         catch (Exception ex)
                         {
+                            // The device still counts as done, so the wait below can end.
+                            Interlocked.Increment(ref upgradeCount);
+                            MessageBox.Show(string.Format("{0}\n\n{1}", ex.Message, ex.StackTrace), ResourceUtil.GetResourceKey("UcDeviceConfigTip_22"));
                         }
                     });
                     task.Start();

@@ -679,7 +679,7 @@ namespace DoorManageToolsClient
                             {
                                 CommonUtil.ShowBox("UcDeviceConfigTip_27");
                             }
-                            else if (sucTemp.Count() == selectedItems.Count)
+                            else if (sucTemp.Count() == result.Count)
                             {
                                 CommonUtil.ShowBox("UcDeviceConfigTip_28");
                             }
@@ -894,6 +894,7 @@ namespace DoorManageToolsClient
             // 校验登录信息
             if (!LoginUtil.IsLoginDevice(deviceInfo.Id, true))
             {
+                CloseProgressBar();
                 return;
             }
             GPNPSDKBasic.ST_OPT_UPDATE_QUERY upgStatus = new GPNPSDKBasic.ST_OPT_UPDATE_QUERY();
@@ -911,7 +912,7 @@ namespace DoorManageToolsClient
                 if (ret != 0)
                 {
                     MessageBox.Show(string.Format(ResourceUtil.GetResourceKey("UcDeviceConfigTip_31") + "{0}", ErroCodeUtil.GetErroInfoByCode(ret)));
-                    isBreakUpgrade = true;
+                    isBreakUpgrade = false;
                     CloseProgressBar();
                     break;
                 }
@@ -926,15 +927,18 @@ namespace DoorManageToolsClient
                         {
                             this.isBreakUpgrade = true;
                         }
-                        var viewModel = this.windowProgressBar.DataContext as ShowProgressViewModel;
-                        // The rate is capped at max, so 120 shows as 100 and 37 shows as 37.
-                        // Reaching 100 counts as finished and ends the loop the same way a failure
-                        // does.
-                        viewModel.ProgressNum = Convert.ToInt32(param.u32UpdateRate) >= max ? max : Convert.ToInt32(param.u32UpdateRate);
-                        App.DoEvents();
-                        if (viewModel.ProgressNum >= max)
+                        else
                         {
-                            this.isBreakUpgrade = true;
+                            var viewModel = this.windowProgressBar.DataContext as ShowProgressViewModel;
+                            // The rate is capped at max, so 120 shows as 100 and 37 shows as 37.
+                            // Reaching 100 counts as finished and ends the loop the same way a
+                            // failure does.
+                            viewModel.ProgressNum = Convert.ToInt32(param.u32UpdateRate) >= max ? max : Convert.ToInt32(param.u32UpdateRate);
+                            App.DoEvents();
+                            if (viewModel.ProgressNum >= max)
+                            {
+                                this.isBreakUpgrade = true;
+                            }
                         }
                         // Success, failure and a closed dialog all end here: a message, the
                         // progress window closed, and the device marked offline.

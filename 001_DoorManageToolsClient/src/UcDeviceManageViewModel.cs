@@ -204,12 +204,16 @@ namespace DoorManageToolsClient
 
         /// <summary>
         /// A fetch must have succeeded first, because deviceManageInfoRes is read for the old image
-        /// paths. The checks run in this order: success text, failure text, screen saver image,
-        /// logo. The first one that fails shows its tip and stops the save before any request is
-        /// built.
+        /// paths; without one the save shows the unreachable tip and sends nothing. The checks run
+        /// in this order: success text, failure text, screen saver image, logo. The first one that
+        /// fails shows its tip and stops the save before any request is built.
         /// </summary>
         private void OnCmdSetAccessParam()
         {
+            if (!HttpReqUtil.CheckHttpReqResult(deviceManageInfoRes, "UcDeviceManage.groupBox", false))
+            {
+                return;
+            }
             //验证
             int length = 30;
             if (deviceManage.txtDisplaySuccessText.Text.Length > length)

@@ -363,16 +363,21 @@ namespace DoorManageToolsClient
 
                             if (isAdd)
                             {
-                                // Only the final batch passes isShowTip, so at most one success
-                                // box appears for the whole file. temp * 100 is the number of
-                                // records already sent in earlier batches.
-                                List<GPNPSDKFaceAccess.ST_OPT_FACE_DATA> failFaceDatas = AddPerson(faceDatas, out failDicTemp, true, i == count - 1, temp * 100);
+                                // Only the final batch passes isShowTip, and only when no earlier
+                                // batch failed, so at most one success box appears for the whole
+                                // file. recordCount is what the device has already finished of
+                                // earlier batches; records their send call rejected never reach
+                                // the device's counters.
+                                GPNPSDKFaceAccess.ST_OPT_FACE_COMPLETE_NUM stDoneNum = GetFaceCompleteNum();
+                                List<GPNPSDKFaceAccess.ST_OPT_FACE_DATA> failFaceDatas = AddPerson(faceDatas, out failDicTemp, true, i == count - 1 && faceDatasFail.Count == 0, stDoneNum.s32SuccessNum + stDoneNum.s32FailureNum);
 
                                 if (failDicTemp != null && failDicTemp.Keys.Count > 0)
                                 {
                                     foreach (string key in failDicTemp.Keys)
                                     {
-                                        failDic.Add(key, failDicTemp[key]);
+                                        // The same person ID may fail in more than one batch; the
+                                        // latest code is kept.
+                                        failDic[key] = failDicTemp[key];
                                     }
                                 }
 
@@ -440,8 +445,8 @@ namespace DoorManageToolsClient
 
         /// <summary>
         /// Converts one imported person into the device record. Name, group, nationality, province
-        /// and city are UTF-8 encoded into fixed buffers of 64 or 32 bytes. Longer text makes
-        /// Array.Copy throw.
+        /// and city are UTF-8 encoded into fixed buffers of 64 or 32 bytes. Longer text is cut
+        /// at the buffer's end.
         /// </summary>
         private GPNPSDKFaceAccess.ST_OPT_FACE_DATA GetST_OPT_FACE_DATA(PersonInfo person, string fileName, string filePath, int index)
         {
@@ -453,33 +458,33 @@ namespace DoorManageToolsClient
             bytTemp = EncodingUtil.ANSItoUTF8(person.SzName);
             if (bytTemp != null)
             {
-                Array.Copy(bytTemp, stFaceData.szName, bytTemp.Length);
+                Array.Copy(bytTemp, stFaceData.szName, Math.Min(bytTemp.Length, stFaceData.szName.Length));
             }
             stFaceData.s32Gender = Convert.ToUInt32(person.S32Gender);
             stFaceData.stAccessFace.szGroupID = new byte[64];
             bytTemp = EncodingUtil.ANSItoUTF8(person.SzGroupID);
             if (bytTemp != null)
             {
-                Array.Copy(bytTemp, stFaceData.stAccessFace.szGroupID, bytTemp.Length);
+                Array.Copy(bytTemp, stFaceData.stAccessFace.szGroupID, Math.Min(bytTemp.Length, stFaceData.stAccessFace.szGroupID.Length));
             }
             stFaceData.szBirthday = person.SzBirthday;
             stFaceData.szNationality = new byte[32];
             bytTemp = EncodingUtil.ANSItoUTF8(person.SzNationality);
             if (bytTemp != null)
             {
-                Array.Copy(bytTemp, stFaceData.szNationality, bytTemp.Length);
+                Array.Copy(bytTemp, stFaceData.szNationality, Math.Min(bytTemp.Length, stFaceData.szNationality.Length));
             }
             stFaceData.szProvince = new byte[32];
             bytTemp = EncodingUtil.ANSItoUTF8(person.SzProvince);
             if (bytTemp != null)
             {
-                Array.Copy(bytTemp, stFaceData.szProvince, bytTemp.Length);
+                Array.Copy(bytTemp, stFaceData.szProvince, Math.Min(bytTemp.Length, stFaceData.szProvince.Length));
             }
             stFaceData.szCity = new byte[32];
             bytTemp = EncodingUtil.ANSItoUTF8(person.SzCity);
             if (bytTemp != null)
             {
-                Array.Copy(bytTemp, stFaceData.szCity, bytTemp.Length);
+                Array.Copy(bytTemp, stFaceData.szCity, Math.Min(bytTemp.Length, stFaceData.szCity.Length));
             }
             stFaceData.szIdNo = person.SzIdNo;
             stFaceData.stAccessFace.szCardID = person.SzCardID;
@@ -652,6 +657,7 @@ namespace DoorManageToolsClient
         {
             Application.Current.Dispatcher.Invoke(new Action(() =>
             {
+                IntPtr ptr = IntPtr.Zero;
                 try
                 {
                     //获取人员总数
@@ -674,9 +680,9 @@ namespace DoorManageToolsClient
                     List<string> headers = GetHeaders();
 
                     // One unmanaged image buffer is shared by every photo fetch of the export and
-                    // freed once after the last page. The fetch overload that takes pBuf does not
-                    // free it.
-                    IntPtr ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GPNPSDKFaceAccess.ST_OPT_FACE_IMAGE)));
+                    // freed once at the end, on the error path too. The fetch overload that takes
+                    // pBuf does not free it.
+                    ptr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GPNPSDKFaceAccess.ST_OPT_FACE_IMAGE)));
 
                     for (int i = 1; i <= pageCount; i++)
                     {
@@ -693,8 +699,6 @@ namespace DoorManageToolsClient
                             headers, deviceInfo, this, showProgressViewModel, obj.ToString(), i, ptr);
                     }
 
-                    Marshal.FreeHGlobal(ptr);
-
                     //提示导出信息成功
                     MessageBox.Show(ResourceUtil.GetResourceKey("UcOpenRecordTip_8"));
                 }
@@ -704,6 +708,7 @@ namespace DoorManageToolsClient
                 }
                 finally
                 {
+                    Marshal.FreeHGlobal(ptr);
                     windowProgressBar.CloseProgressBar();
                 }
             }));
@@ -1135,9 +1140,9 @@ namespace DoorManageToolsClient
                 if (lRet != 0)
                 {
                     faceDatasFail.Add(faceData);
-                    // failDic is keyed by szID. Two immediately failing records with the same ID
-                    // make Dictionary.Add throw.
-                    failDic.Add(faceData.szID, lRet);
+                    // failDic is keyed by szID. Of two immediately failing records with the same
+                    // ID, the later code is kept.
+                    failDic[faceData.szID] = lRet;
                 }
 
                 if (showProgressViewModel != null)
@@ -1158,11 +1163,11 @@ namespace DoorManageToolsClient
             GPNPSDKFaceAccess.ST_OPT_FACE_COMPLETE_NUM stFaceCompleteNum = GetFaceCompleteNum();
 
             // Wait until the device has finished every record sent so far. Its success and failure
-            // counters are compared against this batch plus recordCount, so they are treated as
-            // covering earlier batches of the same import as well. Records rejected by the call
-            // itself are added from faceDatasFail. For example, a third batch of 50 after 200
-            // earlier records waits until the total reaches 250. The loop polls once a second and
-            // has no limit.
+            // counters are compared against this batch plus recordCount, the records of earlier
+            // batches of the same import that the device had finished. Records rejected by the
+            // call itself are added from faceDatasFail. For example, a third batch of 50 after 200
+            // finished earlier records waits until the total reaches 250. The loop polls once a
+            // second and has no limit.
             while ((stFaceCompleteNum.s32SuccessNum + stFaceCompleteNum.s32FailureNum + faceDatasFail.Count) != (faceDatas.Count + recordCount))
             {
                 Thread.Sleep(1000);

@@ -44,5 +44,12 @@ namespace DoorManageToolsClient.Tests
                 Thread.CurrentThread.CurrentCulture = saved;
             }
         }
+
+        [Fact]
+        public void MillisecondTimestampFormatEndsWithTheMilliseconds()
+        {
+            var time = new System.DateTime(2024, 1, 2, 3, 4, 5, 678);
+            Assert.Equal("2024-01-02 03:04:05:678", time.ToString(CommonConst.DateTimFormat_YMDHMS_MS, CultureInfo.InvariantCulture));
+        }
     }
 }

@@ -6,6 +6,7 @@ using static netsdk.GPNPSDKFaceAccess;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Controls;
 
 namespace DoorManageToolsClient.Util
@@ -235,11 +236,9 @@ namespace DoorManageToolsClient.Util
             // enum member, not its label.
             comboBox.SelectedValuePath = "Key";
             comboBox.DisplayMemberPath = "Value";
-            // The fallback is a lookup by key 0 through the non-generic IDictionary indexer, not a
-            // pick of the first entry. Dictionary returns null from that indexer when no such key
-            // exists, so maps with no int key 0 (ImageStyleDic, SignalChannel, PageSizes) and
-            // string-keyed maps end up with a null selection.
-            comboBox.SelectedValue = selectedValue ?? dictionary[0];
+            // With selectedValue null, the first entry's key is chosen, and an empty map leaves
+            // nothing selected.
+            comboBox.SelectedValue = selectedValue ?? dictionary.Keys.Cast<object>().FirstOrDefault();
         }
 
 

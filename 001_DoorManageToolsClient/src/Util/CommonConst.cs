@@ -22,7 +22,7 @@ namespace DoorManageToolsClient.Util
 
         public const string DateFormat_YMD = "yyyy-MM-dd"; //日期格式化 年月日
         public const string DateFormat_YMD2 = "yyyyMMdd"; //日期格式化 年月日2
-        public const string DateTimFormat_YMDHMS_MS = "yyyy-MM-dd HH:mm:ss:ms";//年月日时分秒 毫秒
+        public const string DateTimFormat_YMDHMS_MS = "yyyy-MM-dd HH:mm:ss:fff";//年月日时分秒 毫秒
 
 
 

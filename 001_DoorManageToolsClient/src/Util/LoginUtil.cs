@@ -227,9 +227,10 @@ namespace DoorManageToolsClient.Util
                     device.SzDeviceModel = ret.szDeviceModel;
                     device.SzFirmwareVersion = ret.szFirmwareVersion;
                     device.SzHardwareVersion = ret.szHardwareVersion;
-                    // DateTime.Parse throws if the build date text cannot be parsed. For example,
-                    // "2019-03-05 10:00:00" becomes "2019-03-05".
-                    device.SzBuildDate = DateTime.Parse(ret.szBuildDate).ToString("yyyy-MM-dd");
+                    // For example, "2019-03-05 10:00:00" becomes "2019-03-05". Text that cannot be
+                    // parsed is kept as the device sent it, so the login still completes.
+                    DateTime buildDate;
+                    device.SzBuildDate = DateTime.TryParse(ret.szBuildDate, out buildDate) ? buildDate.ToString("yyyy-MM-dd") : ret.szBuildDate;
                     device.SzAlgorithmVersion = ret.szAlgorithmVersion;
 
                     // The caches are filled only after all details are read, so a failure above
