@@ -350,6 +350,7 @@ namespace netsdk
         /// <param name="pEventData">事件参数</param>
         /// <param name="s32DataLen">参数数据长度</param>
         /// <param name="pUser">用户数据</param>
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate void ALVEREN_SDK_EVENT_CALLBACK(IntPtr hUserID, GPNPSDKEvent.EN_ALVEREN_EVENT_TYPE s32EventType, IntPtr pEventData, int s32DataLen, IntPtr pUser);
         /// <summary>
         /// 消息异常回调函数
@@ -359,6 +360,7 @@ namespace netsdk
         /// <param name="pMsgData">消息参数</param>
         /// <param name="s32DataLen">参数数据长度</param>
         /// <param name="pUser">用户数据</param>
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate void ALVEREN_SDK_MESSAGE_CALLBACK(IntPtr hUserID, EN_ALVEREN_SDK_MESSAGE_TYPE s32MsgType, IntPtr pMsgData, int s32DataLen, IntPtr pUser);
         /// <summary>
         /// alveren_sdk，搜索回调函数
@@ -366,6 +368,7 @@ namespace netsdk
         /// <param name="info">搜索到的设备信息</param>
         /// <param name="infoSize">搜索到的设备信息的数据长度</param>
         /// <param name="pUser">用户数据</param>
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate void ALVEREN_SDK_SEARCH_CALLBACK(ref ST_ALVEREN_SEARCH_INFO info, int infoSize, IntPtr pUser);
 
         /// <summary>

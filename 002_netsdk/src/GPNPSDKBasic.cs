@@ -468,11 +468,10 @@ namespace netsdk
         {
             public uint u32RecordType; /*查询文件类型：0 -定时 1 -联动 */
             /// <summary>
-            /// These two time fields are private, so they cannot be set from outside this struct
-            /// and stay at their default values, yet they still occupy their place in the layout.
+            /// The time range to search, start then end.
             /// </summary>
-            GPNPSDKDefine.ST_SDK_CFG_DATE_TIME stStartTime;
-            GPNPSDKDefine.ST_SDK_CFG_DATE_TIME stEndTime;
+            public GPNPSDKDefine.ST_SDK_CFG_DATE_TIME stStartTime;
+            public GPNPSDKDefine.ST_SDK_CFG_DATE_TIME stEndTime;
             /// <summary>
             /// This count is signed and tells how many ST_OPT_RECORD_FILE_INFO entries
             /// pstRecordInfo holds; each entry is 100 bytes with Pack = 1.
@@ -1066,11 +1065,10 @@ namespace netsdk
             /// </summary>
             public uint u32ChannelNum;
             /// <summary>
-            /// This array is private, so the entries can only be reached by reading the struct
-            /// through marshaling, yet it still makes up 640 bytes of the layout.
+            /// Ten 64-byte entries, 640 bytes of the layout.
             /// </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
-            private stALVEREN_ALARMIN[] stAlarmIn;
+            public stALVEREN_ALARMIN[] stAlarmIn;
         };
 
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]
@@ -1078,10 +1076,10 @@ namespace netsdk
         {
             public uint u32ChannelNum;
             /// <summary>
-            /// This private array takes 10 × 60 = 600 bytes inline.
+            /// This array takes 10 × 60 = 600 bytes inline.
             /// </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 10)]
-            private stALVEREN_ALARMOUT[] stAlarmOut;
+            public stALVEREN_ALARMOUT[] stAlarmOut;
         };
 
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Ansi)]

@@ -424,11 +424,7 @@ public class GPNPSDKOutin
             public string szInletIP;            // 入口地址IP
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 48)]
             public string szInletName;          // 入口名称
-            /// <summary>
-            /// A private field with no accessor: its bytes take space in the layout but cannot be
-            /// read from managed code.
-            /// </summary>
-            GPNPSDKDefine.ST_SDK_CFG_DATE_TIME stInletTime;         // 入口时间
+            public GPNPSDKDefine.ST_SDK_CFG_DATE_TIME stInletTime;         // 入口时间
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 12)]
             public string szInletPlate;         // 入口车牌号
             public UInt32 u32InletPlateColor;   // 入口车牌颜色   EN_ALVEREN_PLATE_COLOR_TYPE
@@ -443,7 +439,7 @@ public class GPNPSDKOutin
             public string szOutletIP;           // 出口地址IP
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 48)]
             public string szOutletName;         // 出口名称
-            GPNPSDKDefine.ST_SDK_CFG_DATE_TIME stOutletTime;        // 出口时间
+            public GPNPSDKDefine.ST_SDK_CFG_DATE_TIME stOutletTime;        // 出口时间
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 12)]
             public string szOutletPlate;        // 出口车牌号
             public uint u32OutletPlateColor;   // 出口车牌颜色   EN_ALVEREN_PLATE_COLOR_TYPE
@@ -462,15 +458,11 @@ public class GPNPSDKOutin
             /// </summary>
             public UInt32 u32PlateNum;//车牌数量
             public UInt32 u32InletNum;//入口数量
-            /// <summary>
-            /// Both arrays are private, so only the counts can be read from managed code, but they
-            /// still take up space in the marshalled size.
-            /// </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 100)]
-            private ST_CFG_OUTIN_OUTLINE_IN[] stInletOutLine;//入口车辆信息
+            public ST_CFG_OUTIN_OUTLINE_IN[] stInletOutLine;//入口车辆信息
             public UInt32 u32OutletNum;//出口数量
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 100)]
-            private ST_CFG_OUTIN_OUTLINE_OUT[] stOutletOutLine;//出口车辆信息
+            public ST_CFG_OUTIN_OUTLINE_OUT[] stOutletOutLine;//出口车辆信息
 
         }
 }

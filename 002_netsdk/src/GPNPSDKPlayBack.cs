@@ -10,7 +10,7 @@ namespace netsdk
         /// mismatch corrupts the stack.
         /// </summary>
         [DllImport("GPNPSDK.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int ALVEREN_SDK_FindFile(IntPtr pHandle, ref ST_ALVEREN_FILE_FILE_PARAM lpFindParam);
+        public static extern IntPtr ALVEREN_SDK_FindFile(IntPtr pHandle, ref ST_ALVEREN_FILE_FILE_PARAM lpFindParam);
 
         /// <summary>
         /// Pass the handle from the find call together with the same-typed data struct on each
@@ -26,7 +26,7 @@ namespace netsdk
         public static extern bool ALVEREN_SDK_FindClose(IntPtr pFindHandle);
 
         [DllImport("GPNPSDK.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int ALVEREN_SDK_FindFileByEvent(IntPtr pHandle, ref ST_ALVEREN_SEARCH_EVENT_PARAM lpEventParam);
+        public static extern IntPtr ALVEREN_SDK_FindFileByEvent(IntPtr pHandle, ref ST_ALVEREN_SEARCH_EVENT_PARAM lpEventParam);
 
 
         [DllImport("GPNPSDK.dll", CallingConvention = CallingConvention.Cdecl)]
@@ -57,6 +57,7 @@ namespace netsdk
         /// ref byte passes only a pointer to the first byte; read s32BufSize bytes from it, and the
         /// data is only valid during the call.
         /// </summary>
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate void PLAYBACK_DATA_CALLBACK(IntPtr  pPlaybackHandle, int s32DataType, ref byte pBuf, int s32BufSize, IntPtr pUser);
 
         /// <summary>

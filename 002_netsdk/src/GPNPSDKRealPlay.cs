@@ -64,14 +64,15 @@ namespace netsdk
         };
 
         /// <summary>
-        /// No UnmanagedFunctionPointer attribute is given, so the delegate uses the default StdCall
-        /// convention while the exports are Cdecl.
+        /// Called by the SDK with the Cdecl convention of its exports.
         /// </summary>
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate void ALVEREN_REALPLAY_DATA_CALLBACK(IntPtr hRealPlayHandle, EN_ALVEREN_REALPLAY_DATA_TYPE enType, IntPtr pData, Int32 s32DataLen, IntPtr pUser);
 
         /// <summary>
         /// long is 64 bits in C#, so port is marshalled as an 8-byte value.
         /// </summary>
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate void GRGNETSDK_VideoDrawCallBack(long port, IntPtr hdc, int x, int y, int width, int height, int bmp_width, int bmp_height, IntPtr nUser);
     }
 }

@@ -17,6 +17,7 @@ namespace netsdk
         /// <param name="pData"></param>
         /// <param name="s32DataLen"></param>
         /// <param name="pUser"></param>
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate void ALVEREN_SERVER_REALPLAY_DATA_CALLBACK(Int32 hSocket, GPNPSDKRealPlay.EN_ALVEREN_REALPLAY_DATA_TYPE enType, IntPtr pData, Int32 s32DataLen, IntPtr pUser);
 
         /// <summary>
@@ -56,6 +57,7 @@ namespace netsdk
         /// <param name="enServerType"></param>
         /// <param name="data"></param>
         /// <param name="pUser"></param>
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate void ALVEREN_SDK_SERVER_CALLBACK(uint hSocket, EN_ALVEREN_SERVER_MESSAGE_TYPE enServerType, IntPtr data, IntPtr pUser);
 
         /// <summary>
@@ -65,6 +67,7 @@ namespace netsdk
         /// <param name="type"></param>
         /// <param name="data"></param>
         /// <param name="pUser"></param>
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
         public delegate void ALVEREN_SDK_SERVEREVENT_CALLBACK(uint hSocket, int type, IntPtr data, IntPtr pUser);
 
 

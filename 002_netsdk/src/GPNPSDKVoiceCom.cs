@@ -13,10 +13,11 @@ namespace netsdk
         /// 声明监控数据接口，用户处理监控数据回调
         /// </summary>
         /// <param name="pVoiceComHandle">语音对讲句柄，如果StartVoide中的need_cb_no_enc_data为true则从此回调出参出去未经加密的语音数据，需要转发给设备播放</param>
-        /// <param name="pRecvDataBuffer">[out]:pVoiceComHandle中cb_no_enc_data为true时，回调从此出参出未经音频数据，如果为false该指针为NULL</param>
+        /// <param name="pRecvDataBuffer">[out]:pVoiceComHandle中cb_no_enc_data为true时，回调从此出参出未经音频数据（s32BufSize字节的原始数据），如果为false该指针为NULL</param>
         /// <param name="s32BufSize">[out]:pVoiceComHandle中cb_no_enc_data为true时，回调从此出参出s32BufSize出参码流数据的长度；如果为false该指针为0</param>
         /// <param name="pUser">客户端设置的用户数据，不使用可以设置为IntPtr.Zero</param>
-        public delegate void VOICE_DATA_CALLBACK(IntPtr pVoiceComHandle, string pRecvDataBuffer, int s32BufSize, ref byte u8AudioFlag, IntPtr pUser);
+        [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+        public delegate void VOICE_DATA_CALLBACK(IntPtr pVoiceComHandle, IntPtr pRecvDataBuffer, int s32BufSize, ref byte u8AudioFlag, IntPtr pUser);
 
         /// <summary>
         /// 该函数执行创建开启语音对讲功能的线程

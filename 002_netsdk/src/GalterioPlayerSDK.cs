@@ -59,7 +59,7 @@ namespace netsdk
         /// <returns> -1: invalid parameter; Others: number of written bytes.
         /// If return value is less than param 'len', it means buffer is full.</returns>
         [DllImport("GalterioPlayer.dll", CallingConvention = CallingConvention.StdCall)]
-        public static extern byte GalterioPlayer_InputData(IntPtr handle, IntPtr buf, uint len);
+        public static extern int GalterioPlayer_InputData(IntPtr handle, IntPtr buf, uint len);
 
         /// <summary>
         /// snapshot. JPEG format.

@@ -60,6 +60,46 @@ namespace DoorManageToolsClient.Tests
             var back = RoundTrip(file);
             Assert.Equal(0xFF, back.szFileData[1]);
             Assert.Equal(0xD8, back.szFileData[3]);
+
+            var files = new GPNPSDKBasic.ST_OPT_RECORD_FILES_LIST();
+            files.stEndTime.stDate.s32Year = 2024;
+            Assert.Equal(2024, RoundTrip(files).stEndTime.stDate.s32Year);
+
+            var alarmIn = new GPNPSDKBasic.ST_CFG_ALARMIN_INFO { stAlarmIn = new GPNPSDKBasic.stALVEREN_ALARMIN[10] };
+            alarmIn.stAlarmIn[9].u32ChannelId = 7;
+            Assert.Equal(7u, RoundTrip(alarmIn).stAlarmIn[9].u32ChannelId);
+            var alarmOut = new GPNPSDKBasic.ST_CFG_ALARMOUT_INFO { stAlarmOut = new GPNPSDKBasic.stALVEREN_ALARMOUT[10] };
+            alarmOut.stAlarmOut[9].u32ChannelId = 8;
+            Assert.Equal(8u, RoundTrip(alarmOut).stAlarmOut[9].u32ChannelId);
+
+            var remain = new GPNPSDKOutin.ST_CFG_OUTIN_OUTLINE_REMAINPLATE { stInletOutLine = new GPNPSDKOutin.ST_CFG_OUTIN_OUTLINE_IN[100], stOutletOutLine = new GPNPSDKOutin.ST_CFG_OUTIN_OUTLINE_OUT[100] };
+            remain.stInletOutLine[0].szInletPlate = "A12345";
+            remain.stOutletOutLine[99].stOutletTime.stDate.s32Year = 2024;
+            var remainBack = RoundTrip(remain);
+            Assert.Equal("A12345", remainBack.stInletOutLine[0].szInletPlate);
+            Assert.Equal(2024, remainBack.stOutletOutLine[99].stOutletTime.stDate.s32Year);
+        }
+
+        [Theory]
+        [InlineData(typeof(GPNPSDK.ALVEREN_SDK_EVENT_CALLBACK))]
+        [InlineData(typeof(GPNPSDK.ALVEREN_SDK_MESSAGE_CALLBACK))]
+        [InlineData(typeof(GPNPSDK.ALVEREN_SDK_SEARCH_CALLBACK))]
+        [InlineData(typeof(GPNPSDKRealPlay.ALVEREN_REALPLAY_DATA_CALLBACK))]
+        [InlineData(typeof(GPNPSDKVoiceCom.VOICE_DATA_CALLBACK))]
+        [InlineData(typeof(GPNPSDKPlayBack.PLAYBACK_DATA_CALLBACK))]
+        public void SdkCallbacksUseTheCdeclConventionOfTheExports(Type callback)
+        {
+            var attribute = (UnmanagedFunctionPointerAttribute)Attribute.GetCustomAttribute(callback, typeof(UnmanagedFunctionPointerAttribute));
+            Assert.Equal(CallingConvention.Cdecl, attribute?.CallingConvention);
+        }
+
+        [Fact]
+        public void HandlesCountsAndAudioBuffersKeepTheirNativeWidth()
+        {
+            Assert.Equal(typeof(IntPtr), typeof(GPNPSDKPlayBack).GetMethod("ALVEREN_SDK_FindFile").ReturnType);
+            Assert.Equal(typeof(IntPtr), typeof(GPNPSDKPlayBack).GetMethod("ALVEREN_SDK_FindFileByEvent").ReturnType);
+            Assert.Equal(typeof(int), typeof(GalterioPlayerSDK).GetMethod("GalterioPlayer_InputData").ReturnType);
+            Assert.Equal(typeof(IntPtr), typeof(GPNPSDKVoiceCom.VOICE_DATA_CALLBACK).GetMethod("Invoke").GetParameters()[1].ParameterType);
         }
 
         private static T RoundTrip<T>(T value) where T : struct
