@@ -231,8 +231,6 @@ namespace DoorManageToolsClient
 
             int s32Size = Marshal.SizeOf(typeof(ST_ALVEREN_ACCESS_HOLIDAY));
 
-            IntPtr lpInBuffer = Marshal.AllocHGlobal(s32Size);
-
             var list = obj as List<string>;
 
             var len = list.Count;
@@ -259,6 +257,8 @@ namespace DoorManageToolsClient
             // valid.
             data.u32HolidayDateNumber = Convert.ToUInt32(len);
 
+            // Allocated only once every date has been read, so a date that throws leaks nothing.
+            IntPtr lpInBuffer = Marshal.AllocHGlobal(s32Size);
             Marshal.StructureToPtr(data, lpInBuffer, true);
 
             long error = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, (int)netsdk.GPNPSDKFaceAccess.EmALVERENAccess.EMGPNPHOLIDAYSETCFG, 0, lpInBuffer, s32Size);

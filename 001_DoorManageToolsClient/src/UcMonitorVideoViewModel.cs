@@ -608,6 +608,8 @@ namespace DoorManageToolsClient
 
                 //开启2秒定时器
                 timerPlay.Interval = new System.TimeSpan(0, 0, 0, durTime);
+                // Unsubscribed first, so repeated loads keep a single handler.
+                timerPlay.Tick -= timerEvent;
                 timerPlay.Tick += new System.EventHandler(timerEvent);
                 timerPlay.Start();
             }

@@ -262,7 +262,7 @@ namespace DoorManageToolsClient
                 stFaceRecord.stInParam.u32ListNum = (uint)0; //人数
                 stFaceRecord.stInParam.stList = new ST_OPT_FACE_QUERY_CRITERIA[10];
 
-                Boolean searchFlag = String.IsNullOrEmpty(department) && String.IsNullOrEmpty(name) && String.IsNullOrEmpty(code) && startDate == null && endDate == null;
+                Boolean searchFlag = String.IsNullOrEmpty(department) && String.IsNullOrEmpty(name) && String.IsNullOrEmpty(code) && startDate == default(DateTime) && endDate == default(DateTime);
                 if (!searchFlag)
                 {
                     //按人员查询
@@ -330,7 +330,7 @@ namespace DoorManageToolsClient
             // The output array has 500 slots, which matches the export batch size. Page sizes and
             // export batches must stay within it.
             stFaceRecord.stOutParam.stListInfo = new ST_OPT_FACE_RECORD_QUERY_RECORD[500];
-            Boolean searchFlag = String.IsNullOrEmpty(department) && String.IsNullOrEmpty(name) && String.IsNullOrEmpty(code) && startDate == null && endDate == null;
+            Boolean searchFlag = String.IsNullOrEmpty(department) && String.IsNullOrEmpty(name) && String.IsNullOrEmpty(code) && startDate == default(DateTime) && endDate == default(DateTime);
             if (!searchFlag)
             {
                 //按人员查询

@@ -1,4 +1,5 @@
 using DoorManageToolsClient.UCControl;
+using System;
 using System.Windows.Input;
 using System.Windows;
 using DoorManageToolsClient;
@@ -61,10 +62,10 @@ namespace DoorManageToolsClient
                 {
                     lastPageCommand = new RelayCommand(x => 
                     {
-                        // With no records TotalPage is 0, so this sets CurPage to 0 and requests
-                        // page 0.
-                        this.CurPage = this.TotalPage;
-                        paginationDelegate(this.TotalPage);
+                        // With no records TotalPage is 0, so page 1 is requested, as by the first
+                        // page command.
+                        this.CurPage = Math.Max(this.TotalPage, 1);
+                        paginationDelegate(this.CurPage);
                     });
                 }
                 return lastPageCommand;

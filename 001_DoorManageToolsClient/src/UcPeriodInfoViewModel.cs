@@ -439,7 +439,9 @@ namespace DoorManageToolsClient
             {
                 GPNPSDKFaceAccess.ST_ALVEREN_ACCESS_DATETIME_SECTION stDatetime = new GPNPSDKFaceAccess.ST_ALVEREN_ACCESS_DATETIME_SECTION();
                 string str = periodInfo.PeriodDateInfos[i].StartDate;
-                // Dates may use either "-" or "/" between year, month and day.
+                // Dates may use either "-" or "/" between year, month and day. Each date starts
+                // with no split, so an earlier time or date is never read as this one.
+                strArray = null;
                 if (str.Contains("-"))
                 {
                     strArray = str.Split("-".ToArray());
@@ -460,6 +462,7 @@ namespace DoorManageToolsClient
                 }
 
                 str = periodInfo.PeriodDateInfos[i].EndDate;
+                strArray = null;
                 if (str.Contains("-"))
                 {
                     strArray = str.Split("-".ToArray());

@@ -28,9 +28,9 @@ namespace DoorManageToolsClient.Forms
             if (WindowUtil.MainWindow.ActualHeight < 900)
             {
 
-                // A main window under 900 high gives its Height minus 200 (850 gives 650);
+                // A main window under 900 high gives its ActualHeight minus 200 (850 gives 650);
                 // otherwise the height is 768.
-                this.Height = WindowUtil.MainWindow.Height - 200;
+                this.Height = WindowUtil.MainWindow.ActualHeight - 200;
             }
             else
             {

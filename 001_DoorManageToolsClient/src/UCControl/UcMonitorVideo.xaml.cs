@@ -58,7 +58,7 @@ namespace DoorManageToolsClient.UCControl
             if (WindowUtil.MainWindow.ActualWidth < 1600) 
             {
                 imgBorder.Width = WindowUtil.MainWindow.ActualWidth / 2;
-                imgVideo.Width = (int)imgBorder.ActualWidth - 50;
+                imgVideo.Width = (int)imgBorder.Width - 50;
             }
             else 
             {
@@ -70,10 +70,10 @@ namespace DoorManageToolsClient.UCControl
             //判断高度
             if (WindowUtil.MainWindow.ActualHeight < 900)
             {
-                // This uses Height, not ActualHeight. An 800 high window gives a 600 border, and
-                // any result that is not positive falls back to 790.
-                imgBorder.Height = (WindowUtil.MainWindow.Height - 200) > 0 ? (WindowUtil.MainWindow.Height - 200) : imgVideoHeight;
-                imgVideo.Height = (int)((imgBorder.ActualHeight - 5) > 0 ? (imgBorder.ActualHeight - 5) : imgVideoHeight);
+                // An 800 high window gives a 600 border and a 595 picture, and any result that is
+                // not positive falls back to 790.
+                imgBorder.Height = (WindowUtil.MainWindow.ActualHeight - 200) > 0 ? (WindowUtil.MainWindow.ActualHeight - 200) : imgVideoHeight;
+                imgVideo.Height = (int)((imgBorder.Height - 5) > 0 ? (imgBorder.Height - 5) : imgVideoHeight);
             }
             else 
             {
