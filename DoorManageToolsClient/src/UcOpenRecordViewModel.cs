@@ -258,8 +258,8 @@ namespace DoorManageToolsClient
                 int size = 0; //结构体的大小
                 size = Marshal.SizeOf(typeof(ST_OPT_FACE_RECORD_COUNT));
                 //下面代码作用：初始化结构体成员
-                stFaceRecord.stInParam.u32QueryType = (uint)0; //结构体类型  //查询类型标志：0表示按时间或者按类型查询，1表示按人员查询
-                stFaceRecord.stInParam.u32ListNum = (uint)0; //人数
+                stFaceRecord.stInParam.u32QueryType = 0; //结构体类型  //查询类型标志：0表示按时间或者按类型查询，1表示按人员查询
+                stFaceRecord.stInParam.u32ListNum = 0; //人数
                 stFaceRecord.stInParam.stList = new ST_OPT_FACE_QUERY_CRITERIA[10];
 
                 Boolean searchFlag = String.IsNullOrEmpty(department) && String.IsNullOrEmpty(name) && String.IsNullOrEmpty(code) && startDate == default(DateTime) && endDate == default(DateTime);
@@ -295,7 +295,7 @@ namespace DoorManageToolsClient
                 //为结构体分配一个非托管的堆上内存空间返回分配内存块的地址（句柄）
                 IntPtr ptrStFaceRecord = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(ST_OPT_FACE_RECORD_COUNT)));
                 Marshal.StructureToPtr(stFaceRecord, ptrStFaceRecord, true);
-                long ret = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, 2009, 0, ptrStFaceRecord, size);
+                long ret = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_RECORD_COUNT, 0, ptrStFaceRecord, size);
                 if (ret == 0)
                 {
                     // The device fills the output part of the same block, so the struct is read
@@ -320,8 +320,8 @@ namespace DoorManageToolsClient
             ST_OPT_FACE_RECORD_LIST stFaceRecord = new ST_OPT_FACE_RECORD_LIST();
             int size = Marshal.SizeOf(typeof(ST_OPT_FACE_RECORD_LIST));
             //下面代码作用：初始化结构体成员
-            stFaceRecord.stInParam.u32QueryType = (uint)0; //结构体类型  //查询类型标志：0表示按时间或者按类型查询，1表示按人员查询
-            stFaceRecord.stInParam.u32ListNum = (uint)0; //人数
+            stFaceRecord.stInParam.u32QueryType = 0; //结构体类型  //查询类型标志：0表示按时间或者按类型查询，1表示按人员查询
+            stFaceRecord.stInParam.u32ListNum = 0; //人数
             // The device counts records from 1 and includes both ends, so the 0-based offset gains
             // one and the end stays as is. A page of 20 at offset 40 asks for records 41 to 60.
             stFaceRecord.stInParam.u32StartNum = Convert.ToUInt32(startNum + 1); //开始数量
@@ -363,7 +363,7 @@ namespace DoorManageToolsClient
             Marshal.StructureToPtr(stFaceRecord, ptrStFaceRecord, true);
             // Both the first and last record numbers travel in stInParam. The page comes back in
             // stOutParam of the same block.
-            long ret = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, 2010, 0, ptrStFaceRecord, size);
+            long ret = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_RECORD_LIST, 0, ptrStFaceRecord, size);
             List<OpenRecordInfo> recordInfos = new List<OpenRecordInfo>();
             if (ret == 0)
             {
@@ -385,7 +385,7 @@ namespace DoorManageToolsClient
                     }
                 }
             }
-            else if (ret == (UInt32)0xfffffffc)
+            else if (ret == 0xfffffffc)
             {
                 //提示无数据
                 CommonUtil.ShowBox("UcOpenRecordTip_11");
@@ -447,7 +447,7 @@ namespace DoorManageToolsClient
             IntPtr ptrPersonInfo = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(ST_OPT_FACE_IMAGE)));
             Marshal.StructureToPtr(stPersonInfo, ptrPersonInfo, false);
             // The login handle is read for the device passed in, not the cached m_hUserID.
-            long ret = SDKUtil.ALVEREN_SDK_Operate(LoginUtil.GetLoginId(device.Id), 2006, 0, ptrPersonInfo, size);
+            long ret = SDKUtil.ALVEREN_SDK_Operate(LoginUtil.GetLoginId(device.Id), (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_IMAGE, 0, ptrPersonInfo, size);
             if (ret == 0)
             {
                 ST_OPT_FACE_IMAGE recodeInfo = new ST_OPT_FACE_IMAGE();

@@ -151,7 +151,7 @@ namespace DoorManageToolsClient
                         // IDs are filled in.
                         Marshal.StructureToPtr(stFaceDeleteInfos, pBuf, true);
 
-                        long iRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, 2003, 0, pBuf, structSize);
+                        long iRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_DELETE, 0, pBuf, structSize);
 
                         LoginUtil.EndInitDevice(deviceInfo.Id);
 
@@ -229,7 +229,7 @@ namespace DoorManageToolsClient
 
                             string id = deviceInfo.Id;
                             LoginUtil.BeginInitDevice(id);
-                            long lRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, 2003, 0, pBuf, structSize);
+                            long lRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_DELETE, 0, pBuf, structSize);
                             LoginUtil.EndInitDevice(id);
 
                             if (lRet == 0)
@@ -631,7 +631,7 @@ namespace DoorManageToolsClient
                         if (LoginUtil.BeginInitDevice(deviceInfo.Id))
                         {
                             // Operation 2004 takes no buffer and removes all people on the device.
-                            long lRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, 2004, 0, IntPtr.Zero, 0);
+                            long lRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_DELETE_ALL, 0, IntPtr.Zero, 0);
 
                             if (lRet == 0)
                             {
@@ -843,7 +843,7 @@ namespace DoorManageToolsClient
             IntPtr inPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GPNPSDKFaceAccess.ST_OPT_FACE_COUNT)));
             Marshal.StructureToPtr(stFaceCount, inPtr, true);
 
-            long iRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, 2007, 0, inPtr, structSize);
+            long iRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_COUNT, 0, inPtr, structSize);
 
             if (iRet == 0)
             {
@@ -914,7 +914,7 @@ namespace DoorManageToolsClient
             IntPtr inPtr = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GPNPSDKFaceAccess.ST_OPT_FACE_LIST)));
             Marshal.StructureToPtr(stFaceList, inPtr, true);
 
-            long iRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, 2008, 0, inPtr, structSize);
+            long iRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_LIST, 0, inPtr, structSize);
 
             List<PersonInfo> personInfos = new List<PersonInfo>();
 
@@ -989,7 +989,7 @@ namespace DoorManageToolsClient
 
             //查询输出参数
 
-            long lRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, 2013, 0, pBuf, structSize);
+            long lRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_ISWRITE, 0, pBuf, structSize);
 
             if (lRet == 0)
             {
@@ -1013,7 +1013,7 @@ namespace DoorManageToolsClient
 
             //查询输出参数
 
-            long lRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, 2014, 0, pBuf, structSize);
+            long lRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_COMPLETE_NUM, 0, pBuf, structSize);
 
             if (lRet == 0)
             {
@@ -1037,7 +1037,7 @@ namespace DoorManageToolsClient
 
             //查询输出参数
 
-            long lRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, 2015, 0, pBuf, structSize);
+            long lRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_ERRORCODE, 0, pBuf, structSize);
 
             if (lRet == 0)
             {
@@ -1135,7 +1135,7 @@ namespace DoorManageToolsClient
 
                 // A nonzero return means the device rejected the record outright. Such records are
                 // counted locally in the completion wait below.
-                long lRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, isAdd == true ? 2001 : 2002, 0, pBuf, structSize);
+                long lRet = SDKUtil.ALVEREN_SDK_Operate(m_hUserID, isAdd == true ? (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_ADD : (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_UPDATE, 0, pBuf, structSize);
 
                 if (lRet != 0)
                 {
@@ -1219,7 +1219,7 @@ namespace DoorManageToolsClient
             IntPtr pBuf = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GPNPSDKFaceAccess.ST_OPT_FACE_IMAGE)));
             Marshal.StructureToPtr(image, pBuf, false);
 
-            long iRet = SDKUtil.ALVEREN_SDK_Operate(LoginUtil.GetLoginId(device.Id), 2006, 0, pBuf, structSize);
+            long iRet = SDKUtil.ALVEREN_SDK_Operate(LoginUtil.GetLoginId(device.Id), (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_IMAGE, 0, pBuf, structSize);
 
             if (iRet == 0)
             {
@@ -1266,7 +1266,7 @@ namespace DoorManageToolsClient
 
             Marshal.StructureToPtr(image, pBuf, false);
 
-            long iRet = SDKUtil.ALVEREN_SDK_Operate(LoginUtil.GetLoginId(device.Id), 2006, 0, pBuf, structSize);
+            long iRet = SDKUtil.ALVEREN_SDK_Operate(LoginUtil.GetLoginId(device.Id), (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_IMAGE, 0, pBuf, structSize);
 
             if (iRet == 0)
             {

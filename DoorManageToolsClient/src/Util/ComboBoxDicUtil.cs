@@ -529,8 +529,8 @@ namespace DoorManageToolsClient.Util
                 videoBitrateTypeDic = new Dictionary<int, string>();
             }
             videoBitrateTypeDic.Clear();
-            videoBitrateTypeDic.Add((int)0, ResourceUtil.GetResourceKey("ChannelId_101"));
-            videoBitrateTypeDic.Add((int)1, ResourceUtil.GetResourceKey("ChannelId_102"));
+            videoBitrateTypeDic.Add(0, ResourceUtil.GetResourceKey("ChannelId_101"));
+            videoBitrateTypeDic.Add(1, ResourceUtil.GetResourceKey("ChannelId_102"));
 
            
             return videoBitrateTypeDic;
@@ -547,7 +547,7 @@ namespace DoorManageToolsClient.Util
             }
             periodIDDic.Clear();
             // Holds a single entry, so the drop-down offers only period 0.
-            periodIDDic.Add((int)0, ResourceUtil.GetResourceKey("PeriodID_0"));
+            periodIDDic.Add(0, ResourceUtil.GetResourceKey("PeriodID_0"));
 
 
             return periodIDDic;
@@ -563,9 +563,9 @@ namespace DoorManageToolsClient.Util
                 sexDic = new Dictionary<int, string>();
             }
             sexDic.Clear();
-            sexDic.Add((int)0, ResourceUtil.GetResourceKey("Sex_0"));
-            sexDic.Add((int)1, ResourceUtil.GetResourceKey("Sex_1"));
-            sexDic.Add((int)2, ResourceUtil.GetResourceKey("Sex_2"));
+            sexDic.Add(0, ResourceUtil.GetResourceKey("Sex_0"));
+            sexDic.Add(1, ResourceUtil.GetResourceKey("Sex_1"));
+            sexDic.Add(2, ResourceUtil.GetResourceKey("Sex_2"));
 
 
             return sexDic;
@@ -579,8 +579,8 @@ namespace DoorManageToolsClient.Util
                 openStatusDic = new Dictionary<int, string>();
             }
             openStatusDic.Clear();
-            openStatusDic.Add((int)0, ResourceUtil.GetResourceKey("OpenStatus_0"));
-            openStatusDic.Add((int)1, ResourceUtil.GetResourceKey("OpenStatus_1"));
+            openStatusDic.Add(0, ResourceUtil.GetResourceKey("OpenStatus_0"));
+            openStatusDic.Add(1, ResourceUtil.GetResourceKey("OpenStatus_1"));
 
             return openStatusDic;
         }
@@ -593,12 +593,12 @@ namespace DoorManageToolsClient.Util
                 recordTypeDic = new Dictionary<int, string>();
             }
             recordTypeDic.Clear();
-            recordTypeDic.Add((int)0, ResourceUtil.GetResourceKey("RecordType_0"));
-            recordTypeDic.Add((int)1, ResourceUtil.GetResourceKey("RecordType_1"));
-            recordTypeDic.Add((int)2, ResourceUtil.GetResourceKey("RecordType_2"));
-            recordTypeDic.Add((int)3, ResourceUtil.GetResourceKey("RecordType_3"));
-            recordTypeDic.Add((int)4, ResourceUtil.GetResourceKey("RecordType_4"));
-            recordTypeDic.Add((int)5, ResourceUtil.GetResourceKey("RecordType_5"));
+            recordTypeDic.Add(0, ResourceUtil.GetResourceKey("RecordType_0"));
+            recordTypeDic.Add(1, ResourceUtil.GetResourceKey("RecordType_1"));
+            recordTypeDic.Add(2, ResourceUtil.GetResourceKey("RecordType_2"));
+            recordTypeDic.Add(3, ResourceUtil.GetResourceKey("RecordType_3"));
+            recordTypeDic.Add(4, ResourceUtil.GetResourceKey("RecordType_4"));
+            recordTypeDic.Add(5, ResourceUtil.GetResourceKey("RecordType_5"));
 
             return recordTypeDic;
         }
@@ -914,9 +914,9 @@ namespace DoorManageToolsClient.Util
                 periodTypeDic = new Dictionary<int, string>();
             }
             periodTypeDic.Clear();
-            periodTypeDic.Add((int)0, ResourceUtil.GetResourceKey("PeriodType_0"));
-            periodTypeDic.Add((int)1, ResourceUtil.GetResourceKey("PeriodType_1"));
-            periodTypeDic.Add((int)2, ResourceUtil.GetResourceKey("PeriodType_2"));
+            periodTypeDic.Add(0, ResourceUtil.GetResourceKey("PeriodType_0"));
+            periodTypeDic.Add(1, ResourceUtil.GetResourceKey("PeriodType_1"));
+            periodTypeDic.Add(2, ResourceUtil.GetResourceKey("PeriodType_2"));
 
 
             return periodTypeDic;
@@ -932,13 +932,13 @@ namespace DoorManageToolsClient.Util
                 periodRecordTypeDic = new Dictionary<int, string>();
             }
             periodRecordTypeDic.Clear();
-            periodRecordTypeDic.Add((int)0, ResourceUtil.GetResourceKey("PeriodRecordType_0"));
-            periodRecordTypeDic.Add((int)1, ResourceUtil.GetResourceKey("PeriodRecordType_1"));
-            periodRecordTypeDic.Add((int)2, ResourceUtil.GetResourceKey("PeriodRecordType_2"));
-            periodRecordTypeDic.Add((int)3, ResourceUtil.GetResourceKey("PeriodRecordType_3"));
-            periodRecordTypeDic.Add((int)4, ResourceUtil.GetResourceKey("PeriodRecordType_4"));
-            periodRecordTypeDic.Add((int)5, ResourceUtil.GetResourceKey("PeriodRecordType_5"));
-            periodRecordTypeDic.Add((int)6, ResourceUtil.GetResourceKey("PeriodRecordType_6"));
+            periodRecordTypeDic.Add(0, ResourceUtil.GetResourceKey("PeriodRecordType_0"));
+            periodRecordTypeDic.Add(1, ResourceUtil.GetResourceKey("PeriodRecordType_1"));
+            periodRecordTypeDic.Add(2, ResourceUtil.GetResourceKey("PeriodRecordType_2"));
+            periodRecordTypeDic.Add(3, ResourceUtil.GetResourceKey("PeriodRecordType_3"));
+            periodRecordTypeDic.Add(4, ResourceUtil.GetResourceKey("PeriodRecordType_4"));
+            periodRecordTypeDic.Add(5, ResourceUtil.GetResourceKey("PeriodRecordType_5"));
+            periodRecordTypeDic.Add(6, ResourceUtil.GetResourceKey("PeriodRecordType_6"));
 
             return periodRecordTypeDic;
         }
@@ -970,9 +970,9 @@ namespace DoorManageToolsClient.Util
                 priorityDic = new Dictionary<int, string>();
             }
             priorityDic.Clear();
-            priorityDic.Add((int)0, ResourceUtil.GetResourceKey("Priority_0"));
-            priorityDic.Add((int)1, ResourceUtil.GetResourceKey("Priority_1"));
-            priorityDic.Add((int)2, ResourceUtil.GetResourceKey("Priority_2"));
+            priorityDic.Add(0, ResourceUtil.GetResourceKey("Priority_0"));
+            priorityDic.Add(1, ResourceUtil.GetResourceKey("Priority_1"));
+            priorityDic.Add(2, ResourceUtil.GetResourceKey("Priority_2"));
 
 
             return priorityDic;
@@ -988,9 +988,9 @@ namespace DoorManageToolsClient.Util
                 workModeDic = new Dictionary<int, string>();
             }
             workModeDic.Clear();
-            workModeDic.Add((int)0, ResourceUtil.GetResourceKey("WorkMode_0"));
-            workModeDic.Add((int)1, ResourceUtil.GetResourceKey("WorkMode_1"));
-            workModeDic.Add((int)2, ResourceUtil.GetResourceKey("WorkMode_2"));
+            workModeDic.Add(0, ResourceUtil.GetResourceKey("WorkMode_0"));
+            workModeDic.Add(1, ResourceUtil.GetResourceKey("WorkMode_1"));
+            workModeDic.Add(2, ResourceUtil.GetResourceKey("WorkMode_2"));
 
             return workModeDic;
         }
@@ -1005,8 +1005,8 @@ namespace DoorManageToolsClient.Util
                 temperatureTypeDic = new Dictionary<int, string>();
             }
             temperatureTypeDic.Clear();
-            temperatureTypeDic.Add((int)0, ResourceUtil.GetResourceKey("TempeartureType_0"));
-            temperatureTypeDic.Add((int)1, ResourceUtil.GetResourceKey("TempeartureType_1"));
+            temperatureTypeDic.Add(0, ResourceUtil.GetResourceKey("TempeartureType_0"));
+            temperatureTypeDic.Add(1, ResourceUtil.GetResourceKey("TempeartureType_1"));
 
 
             return temperatureTypeDic;
@@ -1022,8 +1022,8 @@ namespace DoorManageToolsClient.Util
                 snapshotDic = new Dictionary<int, string>();
             }
             snapshotDic.Clear();
-            snapshotDic.Add((int)0, ResourceUtil.GetResourceKey("Snapshot_0"));
-            snapshotDic.Add((int)1, ResourceUtil.GetResourceKey("Snapshot_1"));
+            snapshotDic.Add(0, ResourceUtil.GetResourceKey("Snapshot_0"));
+            snapshotDic.Add(1, ResourceUtil.GetResourceKey("Snapshot_1"));
 
 
             return snapshotDic;
@@ -1042,8 +1042,8 @@ namespace DoorManageToolsClient.Util
             // Key 1 is added before 0, so it comes first when the list is enumerated. This relies
             // on the map being cleared and refilled without removals, where Dictionary keeps
             // insertion order in practice; that order is not a documented guarantee.
-            tempDispDic.Add((int)1, ResourceUtil.GetResourceKey("TempDisp_1"));
-            tempDispDic.Add((int)0, ResourceUtil.GetResourceKey("TempDisp_0"));
+            tempDispDic.Add(1, ResourceUtil.GetResourceKey("TempDisp_1"));
+            tempDispDic.Add(0, ResourceUtil.GetResourceKey("TempDisp_0"));
             return tempDispDic;
         }
 
@@ -1058,19 +1058,19 @@ namespace DoorManageToolsClient.Util
             deviceLangDic.Clear();
             // Language names are fixed text in each language's own script, not resource lookups,
             // so they do not change with the tool's UI language. Keys run 0 to 12 without gaps.
-            deviceLangDic.Add((int)0, "简体中文");
-            deviceLangDic.Add((int)1, "English");
-            deviceLangDic.Add((int)2, "繁体中文");
-            deviceLangDic.Add((int)3, "العربية");
-            deviceLangDic.Add((int)4, "Italiano");
-            deviceLangDic.Add((int)5, "Русский");
-            deviceLangDic.Add((int)6, "Español(ES)");
-            deviceLangDic.Add((int)7, "Español(SA)");
-            deviceLangDic.Add((int)8, "Tiếng việt");
-            deviceLangDic.Add((int)9, "Türkçe");
-            deviceLangDic.Add((int)10, "български");
-            deviceLangDic.Add((int)11, "Português(PT)");
-            deviceLangDic.Add((int)12, "Україна");
+            deviceLangDic.Add(0, "简体中文");
+            deviceLangDic.Add(1, "English");
+            deviceLangDic.Add(2, "繁体中文");
+            deviceLangDic.Add(3, "العربية");
+            deviceLangDic.Add(4, "Italiano");
+            deviceLangDic.Add(5, "Русский");
+            deviceLangDic.Add(6, "Español(ES)");
+            deviceLangDic.Add(7, "Español(SA)");
+            deviceLangDic.Add(8, "Tiếng việt");
+            deviceLangDic.Add(9, "Türkçe");
+            deviceLangDic.Add(10, "български");
+            deviceLangDic.Add(11, "Português(PT)");
+            deviceLangDic.Add(12, "Україна");
             return deviceLangDic;
         }
     }

@@ -206,7 +206,7 @@ namespace DoorManageToolsClient.Util
                 IntPtr buffer = Marshal.AllocHGlobal(bufferSize);
                 // bufferSize is passed by ref, so the SDK can report a size back through it. The
                 // buffer is freed on both the success and the failure path.
-                long lRet = SDKUtil.ALVEREN_SDK_GetDeviceConfig(ptr, 4, 0, buffer, bufferSize, ref bufferSize);
+                long lRet = SDKUtil.ALVEREN_SDK_GetDeviceConfig(ptr, (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_CFG_DEVICE_INFO, 0, buffer, bufferSize, ref bufferSize);
 
                 if (lRet == 0)
                 {
@@ -307,7 +307,7 @@ namespace DoorManageToolsClient.Util
             Marshal.StructureToPtr(stPrepare, pPrepare, true);
 
             long lRet = SDKUtil.ALVEREN_SDK_Operate(LoginUtil.GetLoginId(id),
-                                                 2000,
+                                                 (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_PREPARE,
                                                  0,
                                                  pPrepare,
                                                  ptSize);
@@ -349,7 +349,7 @@ namespace DoorManageToolsClient.Util
             Marshal.StructureToPtr(stPrepare, pPrepare, true);
 
             long lRet = SDKUtil.ALVEREN_SDK_Operate(GetLoginId(id),
-                                                2000,
+                                                (int)GPNPSDKConfigAndOperate.EN_ALVEREN_SDK_CFG_COMMAND.EN_OPT_FACE_PREPARE,
                                                 0,
                                                 pPrepare,
                                                 ptSize);
