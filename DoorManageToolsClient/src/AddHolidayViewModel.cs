@@ -227,7 +227,7 @@ namespace DoorManageToolsClient
 
             // The struct holds at most 366 dates. A list longer than that throws when indexing,
             // before anything is sent.
-            data.stHolidayDate = new ST_ALVEREN_SDK_DATE[366];
+            data.stHolidayDate = new ST_ALVEREN_SDK_DATE[ALVEREN_ACCESS_HOLIDAY_MAX];
 
             int s32Size = Marshal.SizeOf(typeof(ST_ALVEREN_ACCESS_HOLIDAY));
 
@@ -305,7 +305,7 @@ namespace DoorManageToolsClient
             // failure the calendar is left untouched and the error is shown.
             ST_ALVEREN_ACCESS_HOLIDAY data = new ST_ALVEREN_ACCESS_HOLIDAY();
 
-            data.stHolidayDate = new ST_ALVEREN_SDK_DATE[366];
+            data.stHolidayDate = new ST_ALVEREN_SDK_DATE[ALVEREN_ACCESS_HOLIDAY_MAX];
 
             var t = typeof(ST_ALVEREN_ACCESS_HOLIDAY);
 

@@ -372,7 +372,7 @@ namespace DoorManageToolsClient
             stFaceData.u32ImageSize = 0;
             // A 131072-byte (1024 * 128) buffer is always allocated; u32ImageSize gives the bytes
             // actually used, and 0 means no photo is sent.
-            stFaceData.szImageBuf = new byte[1024 * 128];
+            stFaceData.szImageBuf = new byte[GPNPSDKFaceAccess.ALVEREN_ACCESS_FACE_IMAGE_MAX];
             // On update the existing face ID is kept so the device edits that record; a new person
             // gets an empty ID.
             stFaceData.szFaceID = personInfo == null ? "" : personInfo.SzFaceID;

@@ -329,7 +329,7 @@ namespace DoorManageToolsClient
             stFaceRecord.stInParam.stList = new ST_OPT_FACE_QUERY_CRITERIA[100];
             // The output array has 500 slots, which matches the export batch size. Page sizes and
             // export batches must stay within it.
-            stFaceRecord.stOutParam.stListInfo = new ST_OPT_FACE_RECORD_QUERY_RECORD[500];
+            stFaceRecord.stOutParam.stListInfo = new ST_OPT_FACE_RECORD_QUERY_RECORD[ALVEREN_FACE_INFO_LIST_OUT_MAX];
             Boolean searchFlag = String.IsNullOrEmpty(department) && String.IsNullOrEmpty(name) && String.IsNullOrEmpty(code) && startDate == default(DateTime) && endDate == default(DateTime);
             if (!searchFlag)
             {
@@ -442,7 +442,7 @@ namespace DoorManageToolsClient
             stPersonInfo.stInParam.szFaceID = recordInfo.SzFaceID;
             // Fixed 131072-byte image buffer. GetRange below throws if the reported image size is
             // larger than this.
-            stPersonInfo.szImageBuf = new byte[128 * 1024];
+            stPersonInfo.szImageBuf = new byte[ALVEREN_ACCESS_FACE_IMAGE_MAX];
 
             IntPtr ptrPersonInfo = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(ST_OPT_FACE_IMAGE)));
             Marshal.StructureToPtr(stPersonInfo, ptrPersonInfo, false);

@@ -282,7 +282,7 @@ namespace DoorManageToolsClient
             // Asks for entries 0 to 128. The managed array must hold 128 entries before
             // StructureToPtr so the request fills the whole unmanaged buffer.
             stPeriodList.u32End = 128;
-            stPeriodList.stList = new GPNPSDKFaceAccess.ST_OPT_ACCESS_TIMESEC_DATA[128];
+            stPeriodList.stList = new GPNPSDKFaceAccess.ST_OPT_ACCESS_TIMESEC_DATA[GPNPSDKFaceAccess.ALVEREN_ACCESS_TIMESEC_LIST_MAX];
 
             IntPtr pPtr = Marshal.AllocHGlobal(Marshal.SizeOf(realType));
             Marshal.StructureToPtr(stPeriodList, pPtr, true);

@@ -133,7 +133,7 @@ namespace DoorManageToolsClient
 
                         // The delete list has 100 slots. Selecting more than 100 rows throws
                         // IndexOutOfRangeException in the copy loop below.
-                        stFaceDeleteInfos.stFaceIDList = new GPNPSDKFaceAccess.ST_OPT_FACE_FACEID[100];
+                        stFaceDeleteInfos.stFaceIDList = new GPNPSDKFaceAccess.ST_OPT_FACE_FACEID[GPNPSDKFaceAccess.ALVEREN_FACE_IMPORTFACE_DELETE_LIST_MAX];
                         stFaceDeleteInfos.u32DeleteType = 1;
                         // u32ListNum tells the device how many of the 100 slots are filled.
                         stFaceDeleteInfos.u32ListNum = Convert.ToUInt32(mydatagrid.SelectedItems.Count);
@@ -214,7 +214,7 @@ namespace DoorManageToolsClient
                         {
                             //删除人员参数结构体
                             GPNPSDKFaceAccess.ST_OPT_FACE_DELETE stFaceDeleteInfos = new GPNPSDKFaceAccess.ST_OPT_FACE_DELETE();
-                            stFaceDeleteInfos.stFaceIDList = new GPNPSDKFaceAccess.ST_OPT_FACE_FACEID[100];
+                            stFaceDeleteInfos.stFaceIDList = new GPNPSDKFaceAccess.ST_OPT_FACE_FACEID[GPNPSDKFaceAccess.ALVEREN_FACE_IMPORTFACE_DELETE_LIST_MAX];
                             int structSize = 0;
                             structSize = Marshal.SizeOf(typeof(GPNPSDKFaceAccess.ST_OPT_FACE_DELETE));
                             stFaceDeleteInfos.u32DeleteType = 1;
@@ -490,7 +490,7 @@ namespace DoorManageToolsClient
             stFaceData.stAccessFace.szCardID = person.SzCardID;
             stFaceData.stAccessFace.u32TimeSecID = 0;
             stFaceData.u32ImageSize = 0;
-            stFaceData.szImageBuf = new byte[131072];
+            stFaceData.szImageBuf = new byte[GPNPSDKFaceAccess.ALVEREN_ACCESS_FACE_IMAGE_MAX];
 
             // With no photo file beside the CSV, the record is sent with u32ImageSize 0 and an
             // empty buffer.
@@ -811,7 +811,7 @@ namespace DoorManageToolsClient
 
             stFaceCount.stInParam.u32QueryType = 0;
             stFaceCount.stInParam.u32ListNum = 0;
-            stFaceCount.stInParam.stList = new GPNPSDKFaceAccess.ST_OPT_FACE_QUERY_CRITERIA[100];
+            stFaceCount.stInParam.stList = new GPNPSDKFaceAccess.ST_OPT_FACE_QUERY_CRITERIA[GPNPSDKFaceAccess.ALVEREN_FACE_IMPORTFACE_DELETE_LIST_MAX];
 
             // Any non-empty filter switches to query type 1 with one criterion. The code goes into
             // szID as typed, and name and department are UTF-8 encoded into 64-byte fields.
@@ -881,10 +881,10 @@ namespace DoorManageToolsClient
             // 41 through 60.
             stFaceList.stInParam.u32StartNum = Convert.ToUInt32(startNum + 1);
             stFaceList.stInParam.u32EndNum = Convert.ToUInt32(endNum);
-            stFaceList.stInParam.stList = new GPNPSDKFaceAccess.ST_OPT_FACE_QUERY_CRITERIA[100];
+            stFaceList.stInParam.stList = new GPNPSDKFaceAccess.ST_OPT_FACE_QUERY_CRITERIA[GPNPSDKFaceAccess.ALVEREN_FACE_IMPORTFACE_DELETE_LIST_MAX];
             // The output array holds 500 entries, so no single request may span more than 500
             // records. The export's page size matches this.
-            stFaceList.stOutParam.stPersonInfoList = new GPNPSDKFaceAccess.ST_OPT_FACE_PERSON_INFO[500];
+            stFaceList.stOutParam.stPersonInfoList = new GPNPSDKFaceAccess.ST_OPT_FACE_PERSON_INFO[GPNPSDKFaceAccess.ALVEREN_FACE_INFO_LIST_OUT_MAX];
 
             if (!string.IsNullOrEmpty(department) || !string.IsNullOrEmpty(name) || !string.IsNullOrEmpty(code))
             {
@@ -1214,7 +1214,7 @@ namespace DoorManageToolsClient
             image.stInParam.szFaceID = person.SzFaceID;
             // The image buffer is 131072 bytes. Only the first u32ImageSize bytes are written to
             // the file.
-            image.szImageBuf = new byte[131072];
+            image.szImageBuf = new byte[GPNPSDKFaceAccess.ALVEREN_ACCESS_FACE_IMAGE_MAX];
 
             IntPtr pBuf = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(GPNPSDKFaceAccess.ST_OPT_FACE_IMAGE)));
             Marshal.StructureToPtr(image, pBuf, false);
@@ -1262,7 +1262,7 @@ namespace DoorManageToolsClient
             int structSize = 0;
             structSize = Marshal.SizeOf(typeof(GPNPSDKFaceAccess.ST_OPT_FACE_IMAGE));
             image.stInParam.szFaceID = person.SzFaceID;
-            image.szImageBuf = new byte[131072];
+            image.szImageBuf = new byte[GPNPSDKFaceAccess.ALVEREN_ACCESS_FACE_IMAGE_MAX];
 
             Marshal.StructureToPtr(image, pBuf, false);
 
