@@ -93,10 +93,10 @@ namespace DoorManageToolsClient.Util
                 // which resource is looked up. Enum.GetValues lists an aliased value once per
                 // name, so an enum with two names for one value would make Add throw on the
                 // duplicate key.
-                foreach (EN_ALVEREN_LOGIN_TYPE method in Enum.GetValues(type))
+                foreach (EN_ALVEREN_LOGIN_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    loginTypeDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);
+                    loginTypeDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
@@ -105,10 +105,10 @@ namespace DoorManageToolsClient.Util
                 // same instance, which may already be bound, then picks up strings for the current
                 // resource language, and no existing key makes Add throw. The other enum-driven
                 // maps below follow this pattern.
-                foreach (EN_ALVEREN_LOGIN_TYPE method in Enum.GetValues(type))
+                foreach (EN_ALVEREN_LOGIN_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    loginTypeDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    loginTypeDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -124,18 +124,18 @@ namespace DoorManageToolsClient.Util
             {
                 checkTypeDic = new Dictionary<EN_ALVEREN_AUTHENTICATION_TYPE, string>();
 
-                foreach (EN_ALVEREN_AUTHENTICATION_TYPE method in Enum.GetValues(type))
+                foreach (EN_ALVEREN_AUTHENTICATION_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                    
-                    checkTypeDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                    
+                    checkTypeDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_ALVEREN_AUTHENTICATION_TYPE method in Enum.GetValues(type))
+                foreach (EN_ALVEREN_AUTHENTICATION_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    checkTypeDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    checkTypeDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -187,14 +187,12 @@ namespace DoorManageToolsClient.Util
         {
             if (encryptTypeDic == null)
             {
-                // Keys are raw numeric casts, so each label is tied to the enum's underlying
-                // value, not its member name. A renumbered enum would silently shift the labels.
                 // These fixed labels are built once and never refreshed.
                 encryptTypeDic = new Dictionary<EN_WIFI_PWD_ENCRYPTION_TYPE, string>() {
-                    { (EN_WIFI_PWD_ENCRYPTION_TYPE)0,"WEP"},
-                    { (EN_WIFI_PWD_ENCRYPTION_TYPE)1,"WPA - PSK"},
-                    { (EN_WIFI_PWD_ENCRYPTION_TYPE)2,"WPA2 - PSK"},
-                    { (EN_WIFI_PWD_ENCRYPTION_TYPE)3,"WAPI"},
+                    { EN_WIFI_PWD_ENCRYPTION_TYPE.EN_WIFI_PWD_ENCRYPTION_WEP,"WEP"},
+                    { EN_WIFI_PWD_ENCRYPTION_TYPE.EN_WIFI_PWD_ENCRYPTION_WPAPSK,"WPA - PSK"},
+                    { EN_WIFI_PWD_ENCRYPTION_TYPE.EN_WIFI_PWD_ENCRYPTION_WPA2PSK,"WPA2 - PSK"},
+                    { EN_WIFI_PWD_ENCRYPTION_TYPE.EN_WIFI_PWD_ENCRYPTION_WAPI,"WAPI"},
                 };
             }
             return encryptTypeDic;
@@ -249,8 +247,8 @@ namespace DoorManageToolsClient.Util
             if (videoCodeTypeDic == null)
             {
                 videoCodeTypeDic = new Dictionary<EN_VIDEO_CODETYPE_TYPE, string>() {
-                    {(EN_VIDEO_CODETYPE_TYPE)0, "H264"},
-                    {(EN_VIDEO_CODETYPE_TYPE)1, "H265"}
+                    {EN_VIDEO_CODETYPE_TYPE.EN_CODETYPE_H264, "H264"},
+                    {EN_VIDEO_CODETYPE_TYPE.EN_CODETYPE_H265, "H265"}
                 };
             }
             return videoCodeTypeDic;
@@ -265,8 +263,8 @@ namespace DoorManageToolsClient.Util
             if (powerlineDic == null)
             {
                 powerlineDic = new Dictionary<EN_POWERLINE_TYPE, string>() {
-                    {(EN_POWERLINE_TYPE)0, "50Hz"},
-                    {(EN_POWERLINE_TYPE)1, "60Hz"}
+                    {EN_POWERLINE_TYPE.EN_TYPE_50HZ, "50Hz"},
+                    {EN_POWERLINE_TYPE.EN_TYPE_60HZ, "60Hz"}
                 };
             }
             return powerlineDic;
@@ -282,18 +280,18 @@ namespace DoorManageToolsClient.Util
             {
                 booleanDic = new Dictionary<EN_GALTERIO_BOOL_TYPE, string>();
 
-                foreach (EN_GALTERIO_BOOL_TYPE method in Enum.GetValues(type))
+                foreach (EN_GALTERIO_BOOL_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                    
-                    booleanDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                    
+                    booleanDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_GALTERIO_BOOL_TYPE method in Enum.GetValues(type))
+                foreach (EN_GALTERIO_BOOL_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    booleanDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    booleanDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -311,18 +309,18 @@ namespace DoorManageToolsClient.Util
             {
                 ircutModeDic = new Dictionary<EN_IRCUT_MODE_TYPE, string>();
 
-                foreach (EN_IRCUT_MODE_TYPE method in Enum.GetValues(type))
+                foreach (EN_IRCUT_MODE_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                    
-                    ircutModeDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                    
+                    ircutModeDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_IRCUT_MODE_TYPE method in Enum.GetValues(type))
+                foreach (EN_IRCUT_MODE_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    ircutModeDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    ircutModeDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -339,11 +337,11 @@ namespace DoorManageToolsClient.Util
             {
                 // Keys start at 1, and there is no entry for 0.
                 imageStyleDic = new Dictionary<EN_IMAGE_STYLE_TYPE, string>() {
-                    {(EN_IMAGE_STYLE_TYPE)1, "1"},
-                    {(EN_IMAGE_STYLE_TYPE)2, "2"},
-                    {(EN_IMAGE_STYLE_TYPE)3, "3"},
-                    {(EN_IMAGE_STYLE_TYPE)4, "4"},
-                    {(EN_IMAGE_STYLE_TYPE)5, "5"}
+                    {EN_IMAGE_STYLE_TYPE.EN_IMAGE_STYLE_1, "1"},
+                    {EN_IMAGE_STYLE_TYPE.EN_IMAGE_STYLE_2, "2"},
+                    {EN_IMAGE_STYLE_TYPE.EN_IMAGE_STYLE_3, "3"},
+                    {EN_IMAGE_STYLE_TYPE.EN_IMAGE_STYLE_4, "4"},
+                    {EN_IMAGE_STYLE_TYPE.EN_IMAGE_STYLE_5, "5"}
                 };
             }
             return imageStyleDic;
@@ -358,10 +356,10 @@ namespace DoorManageToolsClient.Util
             {
                 // Keys start at 1, and there is no entry for 0.
                 shutterSpeedDic = new Dictionary<EN_SHUTTER_SPEED_TYPE, string>() {
-                    {(EN_SHUTTER_SPEED_TYPE)1, "1"},
-                    {(EN_SHUTTER_SPEED_TYPE)2, "1/3"},
-                    {(EN_SHUTTER_SPEED_TYPE)3, "1/5"},
-                    {(EN_SHUTTER_SPEED_TYPE)4, "1/25"}
+                    {EN_SHUTTER_SPEED_TYPE.EN_SHUTTER_SPEED_1, "1"},
+                    {EN_SHUTTER_SPEED_TYPE.EN_SHUTTER_SPEED_1_3, "1/3"},
+                    {EN_SHUTTER_SPEED_TYPE.EN_SHUTTER_SPEED_1_5, "1/5"},
+                    {EN_SHUTTER_SPEED_TYPE.EN_SHUTTER_SPEED_1_25, "1/25"}
                 };
             }
             return shutterSpeedDic;
@@ -375,8 +373,8 @@ namespace DoorManageToolsClient.Util
             if (awbModeDic == null)
             {
                 awbModeDic = new Dictionary<EN_AWB_TYPE, string>() {
-                    {(EN_AWB_TYPE)0, "auto"},
-                    {(EN_AWB_TYPE)1, "manual"}
+                    {EN_AWB_TYPE.EN_AWB_AUTO, "auto"},
+                    {EN_AWB_TYPE.EN_AWB_MANUAL, "manual"}
                 };
             }
             return awbModeDic;
@@ -393,18 +391,18 @@ namespace DoorManageToolsClient.Util
             {
                 digitalNRdDic = new Dictionary<EN_DIGITAL_NR_TYPE, string>();
 
-                foreach (EN_DIGITAL_NR_TYPE method in Enum.GetValues(type))
+                foreach (EN_DIGITAL_NR_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                    
-                    digitalNRdDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                    
+                    digitalNRdDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_DIGITAL_NR_TYPE method in Enum.GetValues(type))
+                foreach (EN_DIGITAL_NR_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    digitalNRdDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    digitalNRdDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -422,18 +420,18 @@ namespace DoorManageToolsClient.Util
             {
                 backLightRegionDic = new Dictionary<EN_BACK_LIGHT_REGION_TYPE, string>();
 
-                foreach (EN_BACK_LIGHT_REGION_TYPE method in Enum.GetValues(type))
+                foreach (EN_BACK_LIGHT_REGION_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                    
-                    backLightRegionDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                    
+                    backLightRegionDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_BACK_LIGHT_REGION_TYPE method in Enum.GetValues(type))
+                foreach (EN_BACK_LIGHT_REGION_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    backLightRegionDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    backLightRegionDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -466,9 +464,9 @@ namespace DoorManageToolsClient.Util
             if (codeTypeDic == null)
             {
                 codeTypeDic = new Dictionary<EN_CODETYPE_TYPE, string>() {
-                    {(EN_CODETYPE_TYPE)0, "H264"},
-                    {(EN_CODETYPE_TYPE)1, "H265"},
-                    {(EN_CODETYPE_TYPE)2, "MPEG"}
+                    {EN_CODETYPE_TYPE.EN_CODETYPE_H264, "H264"},
+                    {EN_CODETYPE_TYPE.EN_CODETYPE_H265, "H265"},
+                    {EN_CODETYPE_TYPE.EN_CODETYPE_MPEG, "MPEG"}
                 };
             }
             return codeTypeDic;
@@ -483,9 +481,9 @@ namespace DoorManageToolsClient.Util
             if (encodeProfileDic == null)
             {
                 encodeProfileDic = new Dictionary<EN_ENCODE_PROFILE_TYPE, string>() {
-                    {(EN_ENCODE_PROFILE_TYPE)0, "main"},
-                    {(EN_ENCODE_PROFILE_TYPE)1, "base"},
-                    {(EN_ENCODE_PROFILE_TYPE)2, "high"}
+                    {EN_ENCODE_PROFILE_TYPE.EN_ENCODE_PROFILE_MAIN, "main"},
+                    {EN_ENCODE_PROFILE_TYPE.EN_ENCODE_PROFILE_BASE, "base"},
+                    {EN_ENCODE_PROFILE_TYPE.EN_ENCODE_PROFILE_HIGH, "high"}
                 };
             }
             return encodeProfileDic;
@@ -501,18 +499,18 @@ namespace DoorManageToolsClient.Util
             {
                 bitrateTypeDic = new Dictionary<EN_BITRATETYPE_TYPE, string>();
 
-                foreach (EN_BITRATETYPE_TYPE method in Enum.GetValues(type))
+                foreach (EN_BITRATETYPE_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                    
-                    bitrateTypeDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                    
+                    bitrateTypeDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_BITRATETYPE_TYPE method in Enum.GetValues(type))
+                foreach (EN_BITRATETYPE_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    bitrateTypeDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    bitrateTypeDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -613,18 +611,18 @@ namespace DoorManageToolsClient.Util
             {
                 accessOpenWayDic = new Dictionary<EN_ACCESS_OPEN_WAY, string>();
 
-                foreach (EN_ACCESS_OPEN_WAY method in Enum.GetValues(type))
+                foreach (EN_ACCESS_OPEN_WAY value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                 
-                    accessOpenWayDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                 
+                    accessOpenWayDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_ACCESS_OPEN_WAY method in Enum.GetValues(type))
+                foreach (EN_ACCESS_OPEN_WAY value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    accessOpenWayDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    accessOpenWayDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -641,18 +639,18 @@ namespace DoorManageToolsClient.Util
             {
                 accessWiegandModeDic = new Dictionary<EN_ACCESS_WIEGAND_MODE, string>();
 
-                foreach (EN_ACCESS_WIEGAND_MODE method in Enum.GetValues(type))
+                foreach (EN_ACCESS_WIEGAND_MODE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                    
-                    accessWiegandModeDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                    
+                    accessWiegandModeDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_ACCESS_WIEGAND_MODE method in Enum.GetValues(type))
+                foreach (EN_ACCESS_WIEGAND_MODE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    accessWiegandModeDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    accessWiegandModeDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -672,12 +670,12 @@ namespace DoorManageToolsClient.Util
 
                 // EN_ACCESS_WIEGAND_TYPE_37 is left out of the choices; every other member gets a
                 // label.
-                foreach (EN_ACCESS_WIEGAND_TYPE method in Enum.GetValues(type))
+                foreach (EN_ACCESS_WIEGAND_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
+                    string enumName = Enum.GetName(type, value);
                     if (!enumName.Equals("EN_ACCESS_WIEGAND_TYPE_37"))
                     {
-                        accessWiegandTypeDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                        accessWiegandTypeDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                     }
                 }
             }
@@ -686,12 +684,12 @@ namespace DoorManageToolsClient.Util
                 // The refresh loop must skip the same member as the first build. The indexer
                 // setter inserts missing keys, so without the check the excluded entry would
                 // appear on the second call.
-                foreach (EN_ACCESS_WIEGAND_TYPE method in Enum.GetValues(type))
+                foreach (EN_ACCESS_WIEGAND_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
+                    string enumName = Enum.GetName(type, value);
                     if (!enumName.Equals("EN_ACCESS_WIEGAND_TYPE_37"))
                     {
-                        accessWiegandTypeDic[method] = ResourceUtil.GetResourceKey(enumName);
+                        accessWiegandTypeDic[value] = ResourceUtil.GetResourceKey(enumName);
                     }
                 }
             }
@@ -707,7 +705,7 @@ namespace DoorManageToolsClient.Util
             {
                 // Holds a single entry, so key 0 is the only choice.
                 accessWiegandDataDic = new Dictionary<EN_ACCESS_WIEGAND_DATA, string>() {
-                    {(EN_ACCESS_WIEGAND_DATA)0, "ID"}
+                    {EN_ACCESS_WIEGAND_DATA.EN_ACCESS_WIEGAND_DATA_ID, "ID"}
                 };
             }
 
@@ -724,18 +722,18 @@ namespace DoorManageToolsClient.Util
             {
                 accessDoorStatusDic = new Dictionary<EN_ACCESS_DOOR_STATUS, string>();
 
-                foreach (EN_ACCESS_DOOR_STATUS method in Enum.GetValues(type))
+                foreach (EN_ACCESS_DOOR_STATUS value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                    
-                    accessDoorStatusDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                    
+                    accessDoorStatusDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_ACCESS_DOOR_STATUS method in Enum.GetValues(type))
+                foreach (EN_ACCESS_DOOR_STATUS value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    accessDoorStatusDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    accessDoorStatusDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -753,18 +751,18 @@ namespace DoorManageToolsClient.Util
             {
                 accessTimeScheduledic = new Dictionary<EN_ACCESS_TIME_SCHEDULE, string>();
 
-                foreach (EN_ACCESS_TIME_SCHEDULE method in Enum.GetValues(type))
+                foreach (EN_ACCESS_TIME_SCHEDULE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                    
-                    accessTimeScheduledic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                    
+                    accessTimeScheduledic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_ACCESS_TIME_SCHEDULE method in Enum.GetValues(type))
+                foreach (EN_ACCESS_TIME_SCHEDULE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    accessTimeScheduledic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    accessTimeScheduledic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -781,18 +779,18 @@ namespace DoorManageToolsClient.Util
             {
                 accessPromptTypeDic = new Dictionary<EN_ACCESS_PROMPT_TYPE, string>();
 
-                foreach (EN_ACCESS_PROMPT_TYPE method in Enum.GetValues(type))
+                foreach (EN_ACCESS_PROMPT_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                   
-                    accessPromptTypeDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                   
+                    accessPromptTypeDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_ACCESS_PROMPT_TYPE method in Enum.GetValues(type))
+                foreach (EN_ACCESS_PROMPT_TYPE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    accessPromptTypeDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    accessPromptTypeDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -810,18 +808,18 @@ namespace DoorManageToolsClient.Util
             {
                 accessVoiceSuccessDic = new Dictionary<EN_ACCESS_SUCCESS_VOICE, string>();
 
-                foreach (EN_ACCESS_SUCCESS_VOICE method in Enum.GetValues(type))
+                foreach (EN_ACCESS_SUCCESS_VOICE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                    
-                    accessVoiceSuccessDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                    
+                    accessVoiceSuccessDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_ACCESS_SUCCESS_VOICE method in Enum.GetValues(type))
+                foreach (EN_ACCESS_SUCCESS_VOICE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    accessVoiceSuccessDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    accessVoiceSuccessDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -838,18 +836,18 @@ namespace DoorManageToolsClient.Util
             {
                 accessVoiceFailureDic = new Dictionary<EN_ACCESS_FAILURE_VOICE, string>();
 
-                foreach (EN_ACCESS_FAILURE_VOICE method in Enum.GetValues(type))
+                foreach (EN_ACCESS_FAILURE_VOICE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);                    
-                    accessVoiceFailureDic.Add(method, ResourceUtil.GetResourceKey(enumName));
+                    string enumName = Enum.GetName(type, value);                    
+                    accessVoiceFailureDic.Add(value, ResourceUtil.GetResourceKey(enumName));
                 }
             }
             else
             {
-                foreach (EN_ACCESS_FAILURE_VOICE method in Enum.GetValues(type))
+                foreach (EN_ACCESS_FAILURE_VOICE value in Enum.GetValues(type))
                 {
-                    string enumName = Enum.GetName(type, method);
-                    accessVoiceFailureDic[method] = ResourceUtil.GetResourceKey(enumName);
+                    string enumName = Enum.GetName(type, value);
+                    accessVoiceFailureDic[value] = ResourceUtil.GetResourceKey(enumName);
                 }
             }
 
@@ -951,9 +949,9 @@ namespace DoorManageToolsClient.Util
             if (audioTypeDic == null)
             {
                 audioTypeDic = new Dictionary<EN_AUDIO_TYPE, string>() {
-                    {(EN_AUDIO_TYPE)0, "G711A"},
-                    {(EN_AUDIO_TYPE)1, "G711U"},
-                    {(EN_AUDIO_TYPE)2, "G726"}
+                    {EN_AUDIO_TYPE.EN_AUDIO_TYPE_G711A, "G711A"},
+                    {EN_AUDIO_TYPE.EN_AUDIO_TYPE_G711U, "G711U"},
+                    {EN_AUDIO_TYPE.EN_AUDIO_TYPE_G726, "G726"}
                 };
             }
             return audioTypeDic;
