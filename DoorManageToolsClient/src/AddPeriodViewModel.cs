@@ -94,7 +94,7 @@ namespace DoorManageToolsClient
                         };
 
                         int startMin;
-                        int startMax;
+                        int endMin;
 
                         // Times are compared as integers with the colon removed, e.g. "08:30"
                         // becomes 830 and "17:00" becomes 1700. This only orders correctly while
@@ -104,11 +104,11 @@ namespace DoorManageToolsClient
                         var endMinTemp = model.EndTime.Replace(":", "");
 
                         int.TryParse(startMinTemp, out startMin);
-                        int.TryParse(endMinTemp, out startMax);
+                        int.TryParse(endMinTemp, out endMin);
 
                         // The start must be strictly earlier than the end. A zero-length slot such
                         // as 09:00–09:00 is rejected.
-                        if (startMin >= startMax)
+                        if (startMin >= endMin)
                         {
                             CommonUtil.ShowBox("SetPeriodInfoTip_4");
 
@@ -133,18 +133,18 @@ namespace DoorManageToolsClient
                             startMinTemp = item.StartTime.Replace(":", "");
                             endMinTemp = item.EndTime.Replace(":", "");
 
-                            var temp1 = int.Parse(startMinTemp);
-                            var temp2 = int.Parse(endMinTemp);
+                            var itemStart = int.Parse(startMinTemp);
+                            var itemEnd = int.Parse(endMinTemp);
 
-                            var temp3 = int.Parse(model.StartTime.Replace(":", ""));
-                            var temp4 = int.Parse(model.EndTime.Replace(":", ""));
+                            var newStart = int.Parse(model.StartTime.Replace(":", ""));
+                            var newEnd = int.Parse(model.EndTime.Replace(":", ""));
 
                             // Inclusive overlap test: touching slots such as 08:00–12:00 and
                             // 12:00–14:00 count as overlapping. The third clause catches a new
                             // slot that fully encloses an existing one.
-                            if ((temp1 <= temp3 && temp3 <= temp2) ||
-                                (temp1 <= temp4 && temp4 <= temp2) ||
-                                (temp3 <= temp1 && temp1 <= temp4))
+                            if ((itemStart <= newStart && newStart <= itemEnd) ||
+                                (itemStart <= newEnd && newEnd <= itemEnd) ||
+                                (newStart <= itemStart && itemStart <= newEnd))
                             {
                                 canAdd = false;
 
@@ -224,7 +224,7 @@ namespace DoorManageToolsClient
                         };
 
                         int startMin;
-                        int startMax;
+                        int endMin;
 
                         // Dates are compared as yyyyMMdd integers, e.g. 2024-01-31 becomes
                         // 20240131. An empty or unparseable date picker shows a tip instead.
@@ -239,11 +239,11 @@ namespace DoorManageToolsClient
                         var endMinTemp = endDate.ToString("yyyyMMdd");
 
                         int.TryParse(startMinTemp, out startMin);
-                        int.TryParse(endMinTemp, out startMax);
+                        int.TryParse(endMinTemp, out endMin);
 
                         // Start and end may be the same day. Only an end date earlier than the
                         // start is rejected.
-                        if (startMin > startMax)
+                        if (startMin > endMin)
                         {
                             CommonUtil.ShowBox("SetPeriodInfoTip_5");
 

@@ -84,8 +84,6 @@ namespace DoorManageToolsClient
         {
             bool flag = false;
 
-            var id = deviceInfo.Id;
-
             var windowSelf = this.WindowSelf as FormAddUser;
 
             if (string.IsNullOrEmpty(windowSelf.txtUsername.Text) || string.IsNullOrEmpty(windowSelf.txtPwd.Text))

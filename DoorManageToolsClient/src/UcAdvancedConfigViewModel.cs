@@ -770,7 +770,7 @@ namespace DoorManageToolsClient
             // The first key of TemperatureTypeDic is the unit the device values are shown in as
             // they are. Any other type shows them through CToF. GetTemperatureParam uses the same
             // test, so the display and the values sent back stay in the same unit.
-            if (param.TemperatureType == ((Dictionary<int, string>)ComboBoxDicUtil.TemperatureTypeDic()).Keys.FirstOrDefault())
+            if (param.TemperatureType == ComboBoxDicUtil.TemperatureTypeDic().Keys.FirstOrDefault())
             {
                 // A stored alarm value of zero or below is shown as 37.3. This happens only in the
                 // first-key branch; the CToF branch converts whatever the device returned.
@@ -795,7 +795,7 @@ namespace DoorManageToolsClient
             param.ThermometryEnable = CommonUtil.GetIsChecked(advancedConfig.chkThermometryEnable.IsChecked);
             param.MarkEnable = CommonUtil.GetIsChecked(advancedConfig.chkMarkEnable.IsChecked);
 
-            if (param.TemperatureType == ((Dictionary<int, string>)ComboBoxDicUtil.TemperatureTypeDic()).Keys.FirstOrDefault())
+            if (param.TemperatureType == ComboBoxDicUtil.TemperatureTypeDic().Keys.FirstOrDefault())
             {
                 // Values in the first-key unit are parsed and sent as they are.
                 param.AlarmValue = float.Parse(advancedConfig.txtAlarmValue.Text);

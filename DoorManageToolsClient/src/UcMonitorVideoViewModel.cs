@@ -151,7 +151,6 @@ namespace DoorManageToolsClient
                                             IntPtr pData, int s32DataLen, IntPtr pUser)
         {
             GPNPSDKRealPlay.ST_ALVEREN_REALPLAY_DATA stRealData = new GPNPSDKRealPlay.ST_ALVEREN_REALPLAY_DATA();
-            Int32 s32StRealDataLen = Marshal.SizeOf(typeof(GPNPSDKRealPlay.ST_ALVEREN_REALPLAY_DATA));
             stRealData = (GPNPSDKRealPlay.ST_ALVEREN_REALPLAY_DATA)Marshal.PtrToStructure(pData, typeof(GPNPSDKRealPlay.ST_ALVEREN_REALPLAY_DATA));
 
             //回调实时码流数据输入收流器

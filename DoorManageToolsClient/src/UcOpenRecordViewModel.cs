@@ -458,11 +458,11 @@ namespace DoorManageToolsClient
                     // copied into recodeInfo. The shared free below runs only on failure or when
                     // the image size is zero.
                     Marshal.FreeHGlobal(ptrPersonInfo);
-                    List<byte> tmpDemo = new List<byte>();
-                    tmpDemo.AddRange(recodeInfo.szImageBuf);
+                    List<byte> data = new List<byte>();
+                    data.AddRange(recodeInfo.szImageBuf);
                     // Only the first u32ImageSize bytes are image data. The rest of the buffer is
                     // not written to the file.
-                    FileUtil.WriteFile(imgFile, tmpDemo.GetRange(0, Convert.ToInt32(recodeInfo.u32ImageSize)).ToArray());
+                    FileUtil.WriteFile(imgFile, data.GetRange(0, Convert.ToInt32(recodeInfo.u32ImageSize)).ToArray());
                     Int64 startPosition = 0;
                     return FileUtil.LoadImageFreeze(imgFile, out startPosition);
                 }

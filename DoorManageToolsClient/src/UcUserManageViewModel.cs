@@ -1324,7 +1324,7 @@ namespace DoorManageToolsClient
             // not end.
             while (stFaceCompleteNums.s32ErrorInfoNum > 0)
             {
-                var errors = stFaceCompleteNums.stErrorInfo.Where(x => (uint)x.enErrorCode != 0);
+                var errors = stFaceCompleteNums.stErrorInfo.Where(x => x.enErrorCode != GPNPSDKConfigAndOperate.EN_ALVEREN_ERROR_TYPE.EN_FACE_SUCCESS);
 
                 if (errors != null)
                 {
