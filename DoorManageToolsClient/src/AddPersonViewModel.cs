@@ -231,17 +231,17 @@ namespace DoorManageToolsClient
             LoginUtil.BeginInitDevice(deviceId);
             try
             {
-                List<GPNPSDKFaceAccess.ST_OPT_FACE_DATA> students = new List<GPNPSDKFaceAccess.ST_OPT_FACE_DATA>();
-                students.Add(GetST_OPT_FACE_DATA());
+                List<GPNPSDKFaceAccess.ST_OPT_FACE_DATA> faceDatas = new List<GPNPSDKFaceAccess.ST_OPT_FACE_DATA>();
+                faceDatas.Add(GetST_OPT_FACE_DATA());
                 Dictionary<string, Int64> dic = new Dictionary<string, long>();
                 // AddPerson returns the entries that failed, so an empty result means success; on
                 // failure, dic maps each record's szID to the device error code.
-                isSuccess = (ucUserManageView.AddPerson(students, out dic, opType == OperationType.Add ? true : false, true, 0).Count <= 0) ? true : false;
+                isSuccess = (ucUserManageView.AddPerson(faceDatas, out dic, opType == OperationType.Add ? true : false, true, 0).Count <= 0) ? true : false;
                 if (!isSuccess)
                 {
                     // The error code is looked up by the staff number, because that text was put
                     // into szID.
-                    MessageBox.Show(ErroCodeUtil.GetErroInfoByCode(dic[students[0].szID]));
+                    MessageBox.Show(ErroCodeUtil.GetErroInfoByCode(dic[faceDatas[0].szID]));
                 }
             }
             finally

@@ -32,7 +32,7 @@ namespace DoorManageToolsClient
             this.gatewayViewModel = new IpAddressViewModel();
             this.dns1ViewModel = new IpAddressViewModel();
             this.dns2ViewModel = new IpAddressViewModel();
-            this.userInfoInfoList = new ObservableCollection<UserInfo>();
+            this.userInfoList = new ObservableCollection<UserInfo>();
         }
 
         #region Properties
@@ -49,14 +49,14 @@ namespace DoorManageToolsClient
         /// </summary>
         private Entity.HttpReqInfo.WifiEth wifiEth = null;
         private Entity.HttpReqInfo.Ethernet ethernet = null;
-        private ObservableCollection<UserInfo> userInfoInfoList;
+        private ObservableCollection<UserInfo> userInfoList;
 
         private IpAddressViewModel ipAddrViewModel = null;
         private IpAddressViewModel netmaskViewModel = null;
         private IpAddressViewModel gatewayViewModel = null;
         private IpAddressViewModel dns1ViewModel = null;
         private IpAddressViewModel dns2ViewModel = null;
-        public ObservableCollection<UserInfo> UserInfoList { get { return userInfoInfoList; } }
+        public ObservableCollection<UserInfo> UserInfoList { get { return userInfoList; } }
         public IpAddressViewModel IpAddrViewModel { get { return ipAddrViewModel; } set { ipAddrViewModel = value; OnPropertyChanged("IpAddrViewModel"); } }
         public IpAddressViewModel NetmaskViewModel { get { return netmaskViewModel; } set { netmaskViewModel = value; OnPropertyChanged("NetmaskViewModel"); } }
         public IpAddressViewModel GatewayViewModel { get { return gatewayViewModel; } set { gatewayViewModel = value; OnPropertyChanged("GatewayViewModel"); } }
@@ -430,7 +430,7 @@ namespace DoorManageToolsClient
                         // through the SDK, and the second polls progress. Both are started before
                         // ShowProgressBar because ShowDialog blocks this handler until the dialog
                         // is closed.
-                        Thread threadPara = new Thread(new ParameterizedThreadStart(o =>
+                        Thread upgradeThread = new Thread(new ParameterizedThreadStart(o =>
                         {
                             try
                             {
@@ -466,8 +466,8 @@ namespace DoorManageToolsClient
                             }
                         }))
                         { IsBackground = true };
-                        threadPara.Start();
-                        Thread threadPara2 = new Thread(new ParameterizedThreadStart(o =>
+                        upgradeThread.Start();
+                        Thread statusThread = new Thread(new ParameterizedThreadStart(o =>
                         {
                             try
                             {
@@ -479,7 +479,7 @@ namespace DoorManageToolsClient
                             }
                         }))
                         { IsBackground = true };
-                        threadPara2.Start();
+                        statusThread.Start();
                         // ShowDialog blocks here until CloseProgressBar closes the window, from
                         // the polling thread or from a UI-thread callback.
                         ShowProgressBar();
