@@ -175,7 +175,7 @@ namespace DoorManageToolsClient
             // every other field may be empty.
             int param_maxlen = 22;
             string param = EncodingUtil.GetCtrlText(win.txtPersonName.Text);
-            if (String.IsNullOrEmpty(param) || param.Length > param_maxlen || Encoding.UTF8.GetByteCount(param) > 64)
+            if (String.IsNullOrEmpty(param) || param.Length > param_maxlen || Encoding.UTF8.GetByteCount(param) > CommonConst.Len64)
             {
                 CommonUtil.ShowBox("FormAddPerson_PersonName_Tip", ""); // 人员姓名不能为空且长度在22以下！
                 return;
@@ -196,24 +196,24 @@ namespace DoorManageToolsClient
                 return;
             }
             param = EncodingUtil.GetCtrlText(win.txtNationality.Text);
-            if (!String.IsNullOrEmpty(param) && (param.Length > param_maxlen || Encoding.UTF8.GetByteCount(param) > 32))
+            if (!String.IsNullOrEmpty(param) && (param.Length > param_maxlen || Encoding.UTF8.GetByteCount(param) > CommonConst.Len32))
             {
                 CommonUtil.ShowBox(maxLen_tip, ""); // 输入的国家值超出允许长度
                 return;
             }
             param = EncodingUtil.GetCtrlText(win.txtProvince.Text);
-            if (!String.IsNullOrEmpty(param) && (param.Length > param_maxlen || Encoding.UTF8.GetByteCount(param) > 32))
+            if (!String.IsNullOrEmpty(param) && (param.Length > param_maxlen || Encoding.UTF8.GetByteCount(param) > CommonConst.Len32))
             {
                 CommonUtil.ShowBox(maxLen_tip, ""); // 输入省份值超出允许长度
                 return;
             }
             param = EncodingUtil.GetCtrlText(win.txtCity.Text);
-            if (!String.IsNullOrEmpty(param) && (param.Length > param_maxlen || Encoding.UTF8.GetByteCount(param) > 32))
+            if (!String.IsNullOrEmpty(param) && (param.Length > param_maxlen || Encoding.UTF8.GetByteCount(param) > CommonConst.Len32))
             {
                 CommonUtil.ShowBox(maxLen_tip, ""); // 输入城市值超出允许长度
                 return;
             }
-            if (Encoding.UTF8.GetByteCount(EncodingUtil.GetCtrlText(win.txtDepartment.Text)) > 64)
+            if (Encoding.UTF8.GetByteCount(EncodingUtil.GetCtrlText(win.txtDepartment.Text)) > CommonConst.Len64)
             {
                 CommonUtil.ShowBox(maxLen_tip, ""); // 输入部门值超出允许长度
                 return;
@@ -322,7 +322,7 @@ namespace DoorManageToolsClient
             // The staff number doubles as the record ID sent to the device and the key for error
             // lookup.
             stFaceData.szID = EncodingUtil.GetCtrlText(win.txtPersonCode.Text);
-            int param_maxlen = 64;
+            int param_maxlen = CommonConst.Len64;
             // This is a fixed 64-byte zero-filled buffer; shorter UTF-8 text leaves trailing
             // zeros. OkHandle has checked that the converted bytes fit.
             stFaceData.szName = new byte[param_maxlen];
@@ -341,7 +341,7 @@ namespace DoorManageToolsClient
             }
             stFaceData.szBirthday = win.dpBirthDay.Text; // 出生日期
             // Nationality, province and city use 32-byte buffers, checked in OkHandle.
-            param_maxlen = 32;
+            param_maxlen = CommonConst.Len32;
             stFaceData.szNationality = new byte[param_maxlen];
             byte[] nationality = EncodingUtil.ANSItoUTF8(EncodingUtil.GetCtrlText(win.txtNationality.Text));
             if (null != nationality)

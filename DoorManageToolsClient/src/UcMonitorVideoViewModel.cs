@@ -189,10 +189,10 @@ namespace DoorManageToolsClient
             IntPtr hLoginID = LoginUtil.GetLoginId(DevInfo.Id);
             if (!LoginUtil.IsLoginDevice(DevInfo.Id)) { return; }
 
-            if (Convert.ToInt32(monitorConfig.btnVideoCtrl.Tag) == 1)
+            if (Convert.ToInt32(monitorConfig.btnVideoCtrl.Tag) == CommonConst.Play)
             {
                 SetFormHostVisibility(Visibility.Visible);
-                monitorConfig.btnVideoCtrl.Tag = 2;
+                monitorConfig.btnVideoCtrl.Tag = CommonConst.Stop;
                 monitorConfig.btnVideoCtrl.Content = ResourceUtil.GetResourceKey("UcMonitorVideo.btnStop");
                 monitorConfig.btnVideoCtrl.Icon = FileUtil.BitmapToBitmapImage(Resources.stop);
                 monitorConfig.cmbBitrateType.IsEnabled = false;
@@ -214,15 +214,15 @@ namespace DoorManageToolsClient
                     // Any codec other than H.265 starts the player with the same value as H.264.
                     if (GPNPSDKEnum.EN_VIDEO_CODETYPE_TYPE.EN_CODETYPE_H264 == videoCodeType)
                     {
-                        GalterioPlayerSDK.GalterioPlayer_Start(m_hPlayHandle, m_imgVideoHandle, 1001);
+                        GalterioPlayerSDK.GalterioPlayer_Start(m_hPlayHandle, m_imgVideoHandle, GalterioPlayerSDK.GPLAY_VIDEO_ENCODE_TYPE_FFMPEG_H264);
                     }
                     else if (GPNPSDKEnum.EN_VIDEO_CODETYPE_TYPE.EN_CODETYPE_H265 == videoCodeType)
                     {
-                        GalterioPlayerSDK.GalterioPlayer_Start(m_hPlayHandle, m_imgVideoHandle, 1002);
+                        GalterioPlayerSDK.GalterioPlayer_Start(m_hPlayHandle, m_imgVideoHandle, GalterioPlayerSDK.GPLAY_VIDEO_ENCODE_TYPE_FFMPEG_H265);
                     }
                     else
                     {
-                        GalterioPlayerSDK.GalterioPlayer_Start(m_hPlayHandle, m_imgVideoHandle, 1001);
+                        GalterioPlayerSDK.GalterioPlayer_Start(m_hPlayHandle, m_imgVideoHandle, GalterioPlayerSDK.GPLAY_VIDEO_ENCODE_TYPE_FFMPEG_H264);
                     }
 
                     GalterioPlayerSDK.GalterioPlayer_SetPlayScale(m_hPlayHandle, 2);//按比例拉伸显示
@@ -238,7 +238,7 @@ namespace DoorManageToolsClient
                     CommonUtil.ShowBox("UcDeviceConfigTip_38");
                     return;
                 }
-                monitorConfig.btnVideoCtrl.Tag = 1;
+                monitorConfig.btnVideoCtrl.Tag = CommonConst.Play;
                 monitorConfig.btnVideoCtrl.Content = ResourceUtil.GetResourceKey("UcMonitorVideo.btnVideoCtrl");
                 monitorConfig.btnVideoCtrl.Icon = FileUtil.BitmapToBitmapImage(Resources.play);
                 monitorConfig.cmbBitrateType.IsEnabled = true;
