@@ -280,13 +280,13 @@ namespace DoorManageToolsClient
                             return;
                         }
 
-                        string[] ipSp = ipStart.Split(".".ToCharArray());
-                        string[] ipRsp = ipEnd.Split(".".ToCharArray());
+                        string[] ipStartParts = ipStart.Split(".".ToCharArray());
+                        string[] ipEndParts = ipEnd.Split(".".ToCharArray());
 
                         // 验证ip是否规范
-                        IEnumerable<string> isIpStart = ipSp.Where(s => string.IsNullOrEmpty(s));
-                        IEnumerable<string> isIpEnd = ipRsp.Where(s => string.IsNullOrEmpty(s));
-                        if (isIpStart.Count() > 0 || isIpEnd.Count() > 0)
+                        IEnumerable<string> emptyStartParts = ipStartParts.Where(s => string.IsNullOrEmpty(s));
+                        IEnumerable<string> emptyEndParts = ipEndParts.Where(s => string.IsNullOrEmpty(s));
+                        if (emptyStartParts.Count() > 0 || emptyEndParts.Count() > 0)
                         {
                             // 设备ip不规范
                             CommonUtil.ShowBox(key, "");
@@ -299,9 +299,9 @@ namespace DoorManageToolsClient
                         {
                             int ipStartValue;
                             // If a last octet is not a number, TryParse leaves its value at 0.
-                            int.TryParse(ipSp[3], out ipStartValue);
+                            int.TryParse(ipStartParts[3], out ipStartValue);
                             int ipEndValue;
-                            int.TryParse(ipRsp[3], out ipEndValue);
+                            int.TryParse(ipEndParts[3], out ipEndValue);
 
                             // 设备ip不够 (the range includes both ends)
                             if ((ipEndValue - ipStartValue + 1) < deviceCount)
@@ -570,15 +570,15 @@ namespace DoorManageToolsClient
             // only through the window's dispatcher.
             DeviceInfo deviceInfo = new DeviceInfo();
             deviceInfo.Type = info.u32DeviceType;
-            deviceInfo.Name = (EncodingUtil.UTF8toANSI(info.szDeviceName));
-            deviceInfo.Id = (info.szDeviceID);
+            deviceInfo.Name = EncodingUtil.UTF8toANSI(info.szDeviceName);
+            deviceInfo.Id = info.szDeviceID;
             deviceInfo.Dhcp = info.s32DHCP;
-            deviceInfo.MacAddr = (info.szMAC);
+            deviceInfo.MacAddr = info.szMAC;
             deviceInfo.Ip = info.szIP;
-            deviceInfo.Netmask = (info.szNetmask);
-            deviceInfo.GatewayAddr = (info.szGateway);
-            deviceInfo.FirstDns = (info.szDNS);
-            deviceInfo.OptionDns = (info.szAltDNS);
+            deviceInfo.Netmask = info.szNetmask;
+            deviceInfo.GatewayAddr = info.szGateway;
+            deviceInfo.FirstDns = info.szDNS;
+            deviceInfo.OptionDns = info.szAltDNS;
             deviceInfo.NetMtu = info.u32MTU;
             deviceInfo.ServicePort = info.u32ServerPort;
             deviceInfo.BaseServicePort = info.u32BasicPort;
@@ -763,7 +763,7 @@ namespace DoorManageToolsClient
                 DeviceInfo dInfo = param.dInfos[i];
                 dInfo.Account = param.Account;
                 dInfo.Pwd = param.Pwd;
-                dInfo.LoginType = 3;
+                dInfo.LoginType = (int)EN_ALVEREN_LOGIN_TYPE.EN_ALVEREN_LOGIN_BOTH;
                 // 判断是否已经登录，没登录则先登录
                 bool isLogin = LoginUtil.IsLoginDevice(dInfo.Id);
                 // A device that is not logged in gets one login attempt. If that fails, the device

@@ -41,8 +41,8 @@ namespace DoorManageToolsClient.Forms
                 txtBasePort.Text = device.BaseServicePort.ToString();
                 txtMediaPort.Text = device.MediaServicePort.ToString();
                 cbCheckType.SelectedValue = (GPNPSDKEnum.EN_ALVEREN_AUTHENTICATION_TYPE)device.CheckType;
-                // A stored login type of 0 is shown as value 3. Any other value is cast unchanged.
-                cbLoginType.SelectedValue = (GPNPSDK.EN_ALVEREN_LOGIN_TYPE)(device.LoginType == 0 ? 3 : device.LoginType);
+                // A stored login type of 0 is shown as EN_ALVEREN_LOGIN_BOTH. Any other value is cast unchanged.
+                cbLoginType.SelectedValue = device.LoginType == 0 ? GPNPSDK.EN_ALVEREN_LOGIN_TYPE.EN_ALVEREN_LOGIN_BOTH : (GPNPSDK.EN_ALVEREN_LOGIN_TYPE)device.LoginType;
             }
             // When updating, ports, check type and login type are shown but locked. Only the
             // remaining fields can change.
