@@ -390,7 +390,7 @@ namespace DoorManageToolsClient
             {
                 // On update with no new file chosen but a face still shown, the photo is re-read
                 // from person.jpg relative to the current directory.
-                byte[] imgBytes = CompressUtil.GetCompressImageBytes("person.jpg", 90, 64);
+                byte[] imgBytes = CompressUtil.GetCompressImageBytes(UcUserManageViewModel.ImgFile, 90, 64);
                 if (null != imgBytes)
                 {
                     stFaceData.u32ImageSize = Convert.ToUInt32(imgBytes.Length);

@@ -30,7 +30,7 @@ namespace DoorManageToolsClient
                 obj.IpAddrViewModel.SetAddress(device.Ip);
                 obj.GatewayViewModel.SetAddress(device.GatewayAddr);
                 this.cbCheckType.SelectedValue = (GPNPSDKEnum.EN_ALVEREN_AUTHENTICATION_TYPE)device.CheckType;
-                this.cbLoginType.SelectedValue = (GPNPSDK.EN_ALVEREN_LOGIN_TYPE)(device.LoginType==0?3:device.LoginType);
+                this.cbLoginType.SelectedValue = device.LoginType == 0 ? GPNPSDK.EN_ALVEREN_LOGIN_TYPE.EN_ALVEREN_LOGIN_BOTH : (GPNPSDK.EN_ALVEREN_LOGIN_TYPE)device.LoginType;
                 this.txtUser.Text = device.Account;
                 this.txtPwd.Password = device.Pwd;
             }

@@ -571,7 +571,7 @@ namespace DoorManageToolsClient
                         List<PersonInfo> personInfos = new List<PersonInfo>();
 
                         // This is a sample row for the template. SzFaceID is the first four
-                        // characters of "temp.jpg", which is "temp".
+                        // characters of the template's "temp.jpg", which is "temp".
                         PersonInfo info = new PersonInfo()
                         {
                             SzName = "XXX",
@@ -584,8 +584,8 @@ namespace DoorManageToolsClient
                             SzGroupID = "XXX",
                             SzCardID = "XXX",
                             SzBirthday = DateTime.Now.ToString("yyyy-MM-dd"),
-                            JpgName = "temp.jpg",
-                            SzFaceID = "temp.jpg".Substring(0, 4)
+                            JpgName = CommonConst.TemplateJpgName,
+                            SzFaceID = CommonConst.TemplateJpgName.Substring(0, 4)
                         };
                         personInfos.Add(info);
 

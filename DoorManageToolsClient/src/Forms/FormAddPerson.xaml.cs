@@ -79,7 +79,7 @@ namespace DoorManageToolsClient.Forms
         {
             // The image is requested by the file name "person.jpg" through the user-management
             // view model.
-            imgFace.Source = ucUserManageView.GetPersonImage(device, person, "person.jpg");
+            imgFace.Source = ucUserManageView.GetPersonImage(device, person, UcUserManageViewModel.ImgFile);
         }
 
         #endregion
