@@ -100,7 +100,7 @@ namespace DoorManageToolsClient
                 return;
             }
 
-            if (opType == OperationType.Add && windowSelf.txtUsername.Text.Equals("admin"))
+            if (opType == OperationType.Add && windowSelf.txtUsername.Text.Equals(CommonConst.UserAdmin))
             {
                 CommonUtil.ShowBox("UcDeviceConfigTip_42");
 

@@ -646,7 +646,7 @@ namespace DoorManageToolsClient
                             var info = selectedItems[i] as UserInfo;
                             // The account named exactly "admin" (case-sensitive) is never sent for
                             // deletion. It is only reported afterwards.
-                            if (info.SzUserName.Equals("admin"))
+                            if (info.SzUserName.Equals(CommonConst.UserAdmin))
                             {
                                 isExistAdmin = true;
                                 continue;
@@ -820,7 +820,7 @@ namespace DoorManageToolsClient
             // The "zzz" format writes the offset as hours and minutes, ending in something like
             // +08:00. This sends the PC's clock at the moment of the request, not a time typed
             // into the form.
-            param.DateTime = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz"); 
+            param.DateTime = DateTime.Now.ToString(CommonConst.ISO8601time); 
             var temp = this.deviceConfig.txtDHostUrl.Text;
             param.NTPEnable = CommonUtil.GetIsChecked(this.deviceConfig.chkSyncTime.IsChecked).ToString().ToLower();
             param.NTPServer = string.IsNullOrEmpty(temp) ? "" : temp;

@@ -82,7 +82,7 @@ namespace DoorManageToolsClient.UCControl {
         /// <summary> 时间显示 </summary>
         public void ShowCurTimer(Object sender, EventArgs e) {
             // zzz appends the UTC offset, e.g. "+08:00".
-            txtDHostTime.Text = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz");
+            txtDHostTime.Text = DateTime.Now.ToString(CommonConst.ISO8601time);
         }
         #region 表格处理
 
