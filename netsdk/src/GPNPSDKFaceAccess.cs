@@ -693,7 +693,7 @@ namespace netsdk
             /// <summary> 列表个数 </summary>
             public uint u32ListNum;
             /// <summary> 查询条件列表 </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)ALVEREN_FACE_IMPORTFACE_DELETE_LIST_MAX)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = ALVEREN_FACE_IMPORTFACE_DELETE_LIST_MAX)]
             public ST_OPT_FACE_QUERY_CRITERIA[] stList;
 
             /// <summary>
@@ -725,13 +725,13 @@ namespace netsdk
             /// <summary> 查询命令序号，与下发的命令保存一致，用于获取上传结果的区分 </summary>
             public uint u32TableID;
             /// <summary> 人脸ID </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)GPNPSDKDefine.ALVEREN_64 + 4)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = GPNPSDKDefine.ALVEREN_64 + 4)]
             public string szFaceID;
             /// <summary> 姓名 </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
             public byte[] szName;
             /// <summary> ID </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)GPNPSDKDefine.ALVEREN_64)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = GPNPSDKDefine.ALVEREN_64)]
             public string szID;
             /// <summary> 性别 </summary>
             public uint s32Gender;
@@ -739,13 +739,13 @@ namespace netsdk
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 12)]
             public string szBirthday;
             /// <summary> 国家 </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public byte[] szNationality;
             /// <summary> 省份</summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public byte[] szProvince;
             /// <summary> 城市  </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public byte[] szCity;
             /// <summary> DNI </summary>
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
@@ -755,7 +755,7 @@ namespace netsdk
             /// <summary> 图片大小 </summary>
             public uint u32ImageSize;
             /// <summary> buffer数据(人脸图片大小 )  </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)ALVEREN_ACCESS_FACE_IMAGE_MAX)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = ALVEREN_ACCESS_FACE_IMAGE_MAX)]
             public byte[] szImageBuf;
 
             /// <summary>
@@ -789,7 +789,7 @@ namespace netsdk
             /// <summary> 人脸ID个数 </summary>
             public uint u32ListNum;
             /// <summary> 人脸ID列表最大支持是100条 </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)ALVEREN_FACE_IMPORTFACE_DELETE_LIST_MAX)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = ALVEREN_FACE_IMPORTFACE_DELETE_LIST_MAX)]
             public ST_OPT_FACE_FACEID[] stFaceIDList;
             /// <summary>
             /// Allocates room for up to 100 face IDs (ALVEREN_FACE_IMPORTFACE_DELETE_LIST_MAX).
@@ -814,7 +814,7 @@ namespace netsdk
             /// <summary> 当前表中返回的记录个数（0~255） </summary>
             public Int32 s32ErrorInfoNum;
             /// <summary> 获得状态 </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)ALVEREN_FACE_INFO_LIST_OUT_MAX)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = ALVEREN_FACE_INFO_LIST_OUT_MAX)]
             public ST_OPT_FACE_ERRORCODE_INFO[] stErrorInfo;
 
             /// <summary>
@@ -836,7 +836,7 @@ namespace netsdk
             /// <summary> 名字和人脸ID用于区分 </summary>
             public uint u32Index;
             /// <summary> 错误类型的名称（自定义名称） </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)GPNPSDKDefine.ALVEREN_64)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = GPNPSDKDefine.ALVEREN_64)]
             public byte[] szName;
             /// <summary> 错误编号  0--成功 1--失败 如果修改需要与CGI保存同步 </summary>
             public GPNPSDKConfigAndOperate.EN_ALVEREN_ERROR_TYPE enErrorCode;
@@ -874,7 +874,7 @@ namespace netsdk
         {
             /// <summary> 人脸ID </summary>
             [FieldOffset(0)]
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)GPNPSDKDefine.ALVEREN_64 + 4)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = GPNPSDKDefine.ALVEREN_64 + 4)]
             public string szFaceID;
         }
 
@@ -915,7 +915,7 @@ namespace netsdk
             /// <summary> 命令序号，与下发的命令保存一致，用于获取上传结果的区分 </summary>
             public uint u32TableID;
             /// <summary> 人脸ID </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)GPNPSDKDefine.ALVEREN_64 + 4)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = GPNPSDKDefine.ALVEREN_64 + 4)]
             public string szFaceID;
         }
 
@@ -960,7 +960,7 @@ namespace netsdk
             /// <summary> 图片大小 </summary>
             public uint u32ImageSize;
             /// <summary> buffer数据(人脸图片大小 )  </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)ALVEREN_ACCESS_FACE_IMAGE_MAX)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = ALVEREN_ACCESS_FACE_IMAGE_MAX)]
             public byte[] szImageBuf;
             /// <summary>
             /// Allocates the 131,072-byte image buffer. u32ImageSize gives how many bytes are
@@ -991,7 +991,7 @@ namespace netsdk
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
             public byte[] szName;
             /// <summary> ID </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)GPNPSDKDefine.ALVEREN_64)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = GPNPSDKDefine.ALVEREN_64)]
             public string szID;
             /// <summary> 门禁处使用的通道分组 </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
@@ -1024,7 +1024,7 @@ namespace netsdk
             /// <summary> 条件查询的列表个数 </summary>
             public uint u32ListNum;
             /// <summary> 查询条件列表 </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)ALVEREN_FACE_IMPORTFACE_DELETE_LIST_MAX)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = ALVEREN_FACE_IMPORTFACE_DELETE_LIST_MAX)]
             public ST_OPT_FACE_QUERY_CRITERIA[] stList;
 
             /// <summary>
@@ -1043,7 +1043,7 @@ namespace netsdk
             /// <summary> 当前表中返回的个数 </summary>
             public uint u32PersonInfoListNum;
             /// <summary> 列表 </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)ALVEREN_FACE_INFO_LIST_OUT_MAX)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = ALVEREN_FACE_INFO_LIST_OUT_MAX)]
             public ST_OPT_FACE_PERSON_INFO[] stPersonInfoList;
 
             /// <summary>
@@ -1071,13 +1071,13 @@ namespace netsdk
             /// <summary> 查询命令序号，与下发的命令保存一致，用于获取上传结果的区分 </summary>
             public uint u32TableID;
             /// <summary> 人脸id </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)GPNPSDKDefine.ALVEREN_64 + 4)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = GPNPSDKDefine.ALVEREN_64 + 4)]
             public string szFaceID;
             /// <summary> 姓名 </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
             public byte[] szName;
             /// <summary> ID </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)GPNPSDKDefine.ALVEREN_64)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = GPNPSDKDefine.ALVEREN_64)]
             public string szID;
             /// <summary> 性别 </summary>
             public uint s32Gender;
@@ -1085,13 +1085,13 @@ namespace netsdk
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 12)]
             public string szBirthday;
             /// <summary> 国家 </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public byte[] szNationality;
             /// <summary> 省份</summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public byte[] szProvince;
             /// <summary> 城市  </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public byte[] szCity;
             /// <summary> DNI </summary>
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
@@ -1176,7 +1176,7 @@ namespace netsdk
         {
 
             /// <summary> 传的recordid,会返回一条记录 </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)GPNPSDKDefine.ALVEREN_64 + 4)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = GPNPSDKDefine.ALVEREN_64 + 4)]
             public string szRecordID;
         }
 
@@ -1242,13 +1242,13 @@ namespace netsdk
             /// <summary> 查询命令序号，与下发的命令保存一致，用于获取上传结果的区分 </summary>
             public uint u32TableID;
             /// <summary> 人脸id </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)GPNPSDKDefine.ALVEREN_64 + 4)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = GPNPSDKDefine.ALVEREN_64 + 4)]
             public string szFaceID;
             /// <summary> 姓名 </summary>
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
             public byte[] szName;
             /// <summary> ID </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)GPNPSDKDefine.ALVEREN_64)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = GPNPSDKDefine.ALVEREN_64)]
             public string szID;
             /// <summary> 性别 </summary>
             public int s32Gender;
@@ -1256,13 +1256,13 @@ namespace netsdk
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 12)]
             public string szBirthday;
             /// <summary> 国家 </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public byte[] szNationality;
             /// <summary> 省份</summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public byte[] szProvince;
             /// <summary> 城市  </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public byte[] szCity;
             /// <summary> DNI </summary>
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)]
@@ -1278,7 +1278,7 @@ namespace netsdk
             /// <summary> 门禁一、人脸关联的卡信息设置 </summary>
             public ST_ALVEREN_ACCESS_RECORD stAccessFace;
             /// <summary> 抓拍图片存储的的路径 </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = (int)GPNPSDKDefine.ALVEREN_64 + GPNPSDKDefine.ALVEREN_64)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = GPNPSDKDefine.ALVEREN_64 + GPNPSDKDefine.ALVEREN_64)]
             public string szSmallImagePath;
 
             /// <summary>
@@ -1303,7 +1303,7 @@ namespace netsdk
             /// <summary> 当前表中返回的个数 </summary>
             public uint u32ListInfoNum;
             /// <summary> 列表 </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)ALVEREN_FACE_INFO_LIST_OUT_MAX)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = ALVEREN_FACE_INFO_LIST_OUT_MAX)]
             public ST_OPT_FACE_RECORD_QUERY_RECORD[] stListInfo;
 
             /// <summary>
@@ -1332,7 +1332,7 @@ namespace netsdk
             /// <summary> 图片大小 </summary>
             public uint u32ImageSize;
             /// <summary> buffer数据(人脸图片大小 )  </summary> 
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)ALVEREN_ACCESS_FACE_IMAGE_MAX)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = ALVEREN_ACCESS_FACE_IMAGE_MAX)]
             public byte[] szImageBuf;
             /// <summary>
             /// Allocates the 131,072-byte snapshot buffer. szRecordID inside stInParam picks the
@@ -1356,7 +1356,7 @@ namespace netsdk
             /// <summary> 设置 </summary>
             public uint u32HolidayDateNumber;
             /// <summary> 假日日期 </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)ALVEREN_ACCESS_HOLIDAY_MAX )]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = ALVEREN_ACCESS_HOLIDAY_MAX )]
             public GPNPSDKDefine.ST_ALVEREN_SDK_DATE[] stHolidayDate;
             /// <summary>
             /// Room for 366 holiday dates, one per day of a leap year. u32HolidayDateNumber gives
