@@ -41,7 +41,7 @@ namespace DoorManageToolsClient.Tests
         }
 
         [Fact]
-        public void MendedStructsRoundTripThroughNativeMemory()
+        public void StructFieldsRoundTripThroughNativeMemory()
         {
             var polygon = new GPNPSDKOutin.ST_CFG_OUTIN_VL_POLYGON { u32PointNum = 4, stPoint = new GPNPSDKOutin.ST_CFG_OUTIN_VL_POINT[10] };
             polygon.stPoint[3].fX = 0.5f;
