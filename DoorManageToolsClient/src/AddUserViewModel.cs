@@ -116,8 +116,8 @@ namespace DoorManageToolsClient
 
             var model = new SetDeviceUserParamInfoReq()
             {
-                Function = "PUT",
-                Command = "basic_usermanage",
+                Function = HttpReqConst.FunctionPut,
+                Command = HttpReqCommand.Basic_UserManage,
                 Authorization = CommonUtil.GetAuthorization(deviceInfo.Account, deviceInfo.Pwd),
                 UserInfo = GetDeviceUserInfo(),
                 CommandSub = opType == OperationType.Add? Entity.OperateType.UserManage_Sub.useradd.ToString() : Entity.OperateType.UserManage_Sub.usermodify.ToString()

@@ -350,7 +350,7 @@ namespace DoorManageToolsClient
         {
             // The controls are only filled after CheckHttpReqResult reports success, so a failed
             // read leaves the values that were already on screen.
-            var result = HttpReqUtil.PostWebRequest<DeviceImageParamInfoRes>("basic_imageinfo", DevInfo);
+            var result = HttpReqUtil.PostWebRequest<DeviceImageParamInfoRes>(HttpReqCommand.Basic_ImageInfo, DevInfo);
             var isSuccess = HttpReqUtil.CheckHttpReqResult(result, "UcAdvancedConfig.groupImageParam");
             if (isSuccess)
             {
@@ -366,8 +366,8 @@ namespace DoorManageToolsClient
             // Every write follows the same steps: a PUT request with the device credentials, the
             // control values copied in, then serialized and posted to the device's URL.
             var param = new SetDeviceImageParamInfoReq();
-            param.Function = "PUT";
-            param.Command = "basic_imageinfo";
+            param.Function = HttpReqConst.FunctionPut;
+            param.Command = HttpReqCommand.Basic_ImageInfo;
             param.Authorization = new AuthorizationBase(DevInfo.Account, DevInfo.Pwd);
             // The control values must be copied in before serializing. Any empty selection or
             // non-numeric text throws here, and then nothing is posted.
@@ -387,7 +387,7 @@ namespace DoorManageToolsClient
             // The video query always asks for the first channel key. FirstOrDefault gives null if
             // the channel dictionary is empty.
             reqParam.ChannelId = ComboBoxDicUtil.ChannelIdDic().Keys.FirstOrDefault();
-            var resInfo = HttpReqUtil.PostWebRequest<DeviceVideoParamInfoRes>("basic_videoinfo", DevInfo, reqParam);
+            var resInfo = HttpReqUtil.PostWebRequest<DeviceVideoParamInfoRes>(HttpReqCommand.Basic_VideoInfo, DevInfo, reqParam);
             var isSuccess = HttpReqUtil.CheckHttpReqResult(resInfo, "UcAdvancedConfig.groupVideoParam");
             if (isSuccess)
             {
@@ -414,8 +414,8 @@ namespace DoorManageToolsClient
             }
 
             var param = new SetDeviceVideoParamInfoReq();
-            param.Function = "PUT";
-            param.Command = "basic_videoinfo";
+            param.Function = HttpReqConst.FunctionPut;
+            param.Command = HttpReqCommand.Basic_VideoInfo;
             param.Authorization = new AuthorizationBase(DevInfo.Account, DevInfo.Pwd);
             GetDeviceVideoParam(param);
             var json = JsonConvert.SerializeObject(param);
@@ -428,7 +428,7 @@ namespace DoorManageToolsClient
         /// </summary>
         public void OnCmdGetAudioParam()
         {
-            var result = HttpReqUtil.PostWebRequest<DeviceAudioParamInfoRes>("basic_audioinfo", DevInfo);
+            var result = HttpReqUtil.PostWebRequest<DeviceAudioParamInfoRes>(HttpReqCommand.Basic_AudioInfo, DevInfo);
             var isSuccess = HttpReqUtil.CheckHttpReqResult(result, "UcAdvancedConfig.groupAudioParam");
             if (isSuccess)
             {
@@ -442,8 +442,8 @@ namespace DoorManageToolsClient
         private void OnCmdSetAudioParam()
         {
             var param = new SetDeviceAudioParamInfoReq();
-            param.Function = "PUT";
-            param.Command = "basic_audioinfo";
+            param.Function = HttpReqConst.FunctionPut;
+            param.Command = HttpReqCommand.Basic_AudioInfo;
             param.Authorization = new AuthorizationBase(DevInfo.Account, DevInfo.Pwd);
             GetDeviceAudioParam(param);
             var json = JsonConvert.SerializeObject(param);
@@ -457,7 +457,7 @@ namespace DoorManageToolsClient
         /// <returns></returns>
         public GetTemperatureParamInfoRes OnCmdGetTemperatureParam(bool isSetCtrlVal = true)
         {
-            var result = HttpReqUtil.PostWebRequest<GetTemperatureParamInfoRes>("gpacs_temperature", DevInfo);
+            var result = HttpReqUtil.PostWebRequest<GetTemperatureParamInfoRes>(HttpReqCommand.Gpacs_Temperature, DevInfo);
             var isSuccess = HttpReqUtil.CheckHttpReqResult(result, "UcAdvancedConfig.groupTemperatureParam");
             if (isSuccess)
             {
@@ -479,8 +479,8 @@ namespace DoorManageToolsClient
         private void OnCmdSetTemperatureParam()
         {
             var param = new SetTemperatureParamInfoReq();
-            param.Function = "PUT";
-            param.Command = "gpacs_temperature";
+            param.Function = HttpReqConst.FunctionPut;
+            param.Command = HttpReqCommand.Gpacs_Temperature;
             param.Authorization = new AuthorizationBase(DevInfo.Account, DevInfo.Pwd);
             GetTemperatureParam(param);
             var json = JsonConvert.SerializeObject(param);
@@ -490,7 +490,7 @@ namespace DoorManageToolsClient
 
         public void GetServerParam()
         {
-            var result = HttpReqUtil.PostWebRequest<GetServerParamInfoRes>("gpacs_servercfg", DevInfo);
+            var result = HttpReqUtil.PostWebRequest<GetServerParamInfoRes>(HttpReqCommand.Gpacs_Servercfg, DevInfo);
             var isSuccess = HttpReqUtil.CheckHttpReqResult(result, "UcAdvancedConfig.groupServerParam");
             if (isSuccess)
             {
@@ -501,8 +501,8 @@ namespace DoorManageToolsClient
         private void SetServerParam()
         {
             var param = new SetServerParamInfoReq();
-            param.Function = "PUT";
-            param.Command = "gpacs_servercfg";
+            param.Function = HttpReqConst.FunctionPut;
+            param.Command = HttpReqCommand.Gpacs_Servercfg;
             param.Authorization = new AuthorizationBase(DevInfo.Account, DevInfo.Pwd);
             GetServerParam(param);
             // This runs after the control values are copied into the request. If any required
@@ -522,7 +522,7 @@ namespace DoorManageToolsClient
 
         public void GetDeviceLangParam()
         {
-            var result = HttpReqUtil.PostWebRequest<GetDeviceLangParamInfoRes>("basic_devicelanguage", DevInfo);
+            var result = HttpReqUtil.PostWebRequest<GetDeviceLangParamInfoRes>(HttpReqCommand.Basic_DeviceLanguage, DevInfo);
             var isSuccess = HttpReqUtil.CheckHttpReqResult(result, "UcAdvancedConfig.groupLangParam");
             if (isSuccess)
             {
@@ -533,8 +533,8 @@ namespace DoorManageToolsClient
         private void SetDeviceLangParam()
         {
             var param = new SetDeviceLangParamInfoReq();
-            param.Function = "PUT";
-            param.Command = "basic_devicelanguage";
+            param.Function = HttpReqConst.FunctionPut;
+            param.Command = HttpReqCommand.Basic_DeviceLanguage;
             param.Authorization = new AuthorizationBase(DevInfo.Account, DevInfo.Pwd);
             GetDeviceLangParam(param);
             var json = JsonConvert.SerializeObject(param);
@@ -544,7 +544,7 @@ namespace DoorManageToolsClient
 
         public void GetDeviceRecordParam()
         {
-            var result = HttpReqUtil.PostWebRequest<GetDeviceRecordParamInfoRes>("gpacs_recordparam", DevInfo);
+            var result = HttpReqUtil.PostWebRequest<GetDeviceRecordParamInfoRes>(HttpReqCommand.Gpacs_RecordParam, DevInfo);
             var isSuccess = HttpReqUtil.CheckHttpReqResult(result, "UcAdvancedConfig.groupRecordParam");
             if (isSuccess)
             {
@@ -555,8 +555,8 @@ namespace DoorManageToolsClient
         private void SetDeviceRecordParam()
         {
             var param = new SetDeviceRecordParamInfoReq();
-            param.Function = "PUT";
-            param.Command = "gpacs_recordparam";
+            param.Function = HttpReqConst.FunctionPut;
+            param.Command = HttpReqCommand.Gpacs_RecordParam;
             param.Authorization = new AuthorizationBase(DevInfo.Account, DevInfo.Pwd);
             GetDeviceRecordParam(param);
             var json = JsonConvert.SerializeObject(param);

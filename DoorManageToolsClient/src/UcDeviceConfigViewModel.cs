@@ -142,8 +142,8 @@ namespace DoorManageToolsClient
                         // The live video is closed before the reboot request is sent.
                         MonitorVideoViewModel.CloseVideo();
                         SetDeviceRebootParamInfoReq setInfo = new SetDeviceRebootParamInfoReq();
-                        setInfo.Function = "PUT";
-                        setInfo.Command = "basic_reboot";
+                        setInfo.Function = HttpReqConst.FunctionPut;
+                        setInfo.Command = HttpReqCommand.Basic_Reboot;
                         // This command and the other HTTP commands send the account and password
                         // with each request. They don't use m_hUserID, so they skip the SDK login
                         // check.
@@ -216,8 +216,8 @@ namespace DoorManageToolsClient
                             return;
                         }
                         SetDeviceOpenParamInfoReq setInfo = new SetDeviceOpenParamInfoReq();
-                        setInfo.Function = "PUT";
-                        setInfo.Command = "gpacs_accessioctl";
+                        setInfo.Function = HttpReqConst.FunctionPut;
+                        setInfo.Command = HttpReqCommand.Gpacs_AccessIOCtl;
                         setInfo.Authorization = CommonUtil.GetAuthorization(deviceInfo.Account, deviceInfo.Pwd);
                         var json = JsonConvert.SerializeObject(setInfo);
                         var ret = HttpReqUtil.PostWebRequest<HttpBaseInfoRes>(string.Format(HttpReqUtil.Url, deviceInfo.Ip), json);
@@ -344,7 +344,7 @@ namespace DoorManageToolsClient
                 {
                     getTimeCommand = new RelayCommand(x =>
                     {
-                        var getDeviceDateTimeParamRes = HttpReqUtil.PostWebRequest<GetDeviceDateTimeParamInfoRes>("basic_datetime", deviceInfo);
+                        var getDeviceDateTimeParamRes = HttpReqUtil.PostWebRequest<GetDeviceDateTimeParamInfoRes>(HttpReqCommand.Basic_DateTime, deviceInfo);
                         if (HttpReqUtil.CheckHttpReqResult(getDeviceDateTimeParamRes))
                         {
                             SetTimeCtrlValue(getDeviceDateTimeParamRes);
@@ -364,8 +364,8 @@ namespace DoorManageToolsClient
                     setTimeCommand = new RelayCommand(x =>
                     {
                         SetDeviceDateTimeParamInfoReq setInfo = new SetDeviceDateTimeParamInfoReq();
-                        setInfo.Function = "PUT";                        
-                        setInfo.Command = "basic_datetime";
+                        setInfo.Function = HttpReqConst.FunctionPut;                        
+                        setInfo.Command = HttpReqCommand.Basic_DateTime;
                         setInfo.Authorization = CommonUtil.GetAuthorization(deviceInfo.Account, deviceInfo.Pwd);
                         this.GetTimeCtrlValue(setInfo);
                         string json = JsonConvert.SerializeObject(setInfo);
@@ -652,14 +652,14 @@ namespace DoorManageToolsClient
                                 continue;
                             }
                             SetDeviceUserParamInfoReq setParam = new SetDeviceUserParamInfoReq();
-                            setParam.Function = "PUT";
-                            setParam.Command = "basic_usermanage";
+                            setParam.Function = HttpReqConst.FunctionPut;
+                            setParam.Command = HttpReqCommand.Basic_UserManage;
                             setParam.Authorization = CommonUtil.GetAuthorization(deviceInfo.Account, deviceInfo.Pwd);
                             setParam.UserInfo = new DeviceUserInfoBase();
                             setParam.UserInfo.UserName = info.SzUserName;
                             setParam.UserInfo.UserPassword = "";
 
-                            setParam.CommandSub = "userdelete";
+                            setParam.CommandSub = HttpReqCommand.Basic_UserManage_UserDelete;
                             string json = JsonConvert.SerializeObject(setParam);
                             var ret = HttpReqUtil.PostWebRequest<HttpBaseInfoRes>(string.Format(HttpReqUtil.Url, deviceInfo.Ip), json);
                             isSuccess = HttpReqUtil.CheckHttpReqResult(ret);
@@ -839,8 +839,8 @@ namespace DoorManageToolsClient
         private void SetNetParamHandle()
         {
             Entity.HttpReqInfo.SetDeviceNetworkParamInfoReq setInfo = new Entity.HttpReqInfo.SetDeviceNetworkParamInfoReq();
-            setInfo.Function = "PUT";
-            setInfo.Command = "basic_network";
+            setInfo.Function = HttpReqConst.FunctionPut;
+            setInfo.Command = HttpReqCommand.Basic_Network;
             AuthorizationBase AuthorizationBase = new AuthorizationBase(deviceInfo.Account, deviceInfo.Pwd);
             setInfo.Authorization = AuthorizationBase;
             this.GetDeviceNetworkParamCtrl(setInfo);
@@ -881,7 +881,7 @@ namespace DoorManageToolsClient
         //刷新网络参数
         public void GetNetParamHandle(bool isSetDhcp = true)
         {
-            var getNetParamRes = HttpReqUtil.PostWebRequest<Entity.HttpReqInfo.DeviceNetworkParamInfoRes>("basic_network", deviceInfo);
+            var getNetParamRes = HttpReqUtil.PostWebRequest<Entity.HttpReqInfo.DeviceNetworkParamInfoRes>(HttpReqCommand.Basic_Network, deviceInfo);
             if (HttpReqUtil.CheckHttpReqResult(getNetParamRes, "UcDeviceConfig.groupBox2", false))
             {
                 this.SetDeviceNetworkParamCtrl(getNetParamRes, isSetDhcp);
@@ -971,8 +971,8 @@ namespace DoorManageToolsClient
         public void RefreshUser()
         {
             Entity.DeviceUserParamInfoReq param = new Entity.DeviceUserParamInfoReq();
-            param.CommandSub = "userlist";
-            var getUserRes = HttpReqUtil.PostWebRequest<Entity.GetDeviceUserParamInfoRes>("basic_usermanage", deviceInfo, param);
+            param.CommandSub = HttpReqCommand.Basic_UserManage_UserList;
+            var getUserRes = HttpReqUtil.PostWebRequest<Entity.GetDeviceUserParamInfoRes>(HttpReqCommand.Basic_UserManage, deviceInfo, param);
             // The list is cleared only when the device returns at least one user. An empty or
             // failed reply leaves the current rows in place.
             if (HttpReqUtil.CheckHttpReqResult(getUserRes, "", false) && getUserRes.UserInfoList != null && getUserRes.UserInfoList.Count > 0)
@@ -1003,7 +1003,7 @@ namespace DoorManageToolsClient
         public void GetDeviceConfigInfo()
         {
             this.setLoginId();
-            var getDevCfgRes = HttpReqUtil.PostWebRequest<Entity.HttpReqInfo.DeviceConfigParamInfoRes>("basic_deviceinfo", deviceInfo);
+            var getDevCfgRes = HttpReqUtil.PostWebRequest<Entity.HttpReqInfo.DeviceConfigParamInfoRes>(HttpReqCommand.Basic_DeviceInfo, deviceInfo);
             if (HttpReqUtil.CheckHttpReqResult(getDevCfgRes, "UcDeviceConfig.groupBox1", false))
             {
                 this.SetDeviceConfigParam(getDevCfgRes);

@@ -194,7 +194,7 @@ namespace DoorManageToolsClient
         /// </summary>
         public void OnCmdGetAccessParam()
         {
-            DeviceManageInfoRes result = HttpReqUtil.PostWebRequest<DeviceManageInfoRes>("gpacs_accessinfo", deviceInfo, null);
+            DeviceManageInfoRes result = HttpReqUtil.PostWebRequest<DeviceManageInfoRes>(HttpReqCommand.Gpacs_Accessinfo, deviceInfo, null);
             if (HttpReqUtil.CheckHttpReqResult(result, "UcDeviceManage.groupBox", false))
             {
                 deviceManageInfoRes = result;
@@ -247,11 +247,11 @@ namespace DoorManageToolsClient
             //设置开门策略
             SetDeviceManageInfoReq setDeviceManageInfo = new SetDeviceManageInfoReq
             {
-                Function = "PUT"
+                Function = HttpReqConst.FunctionPut
             };
             // The write uses the same command name as the fetch; Function set to PUT tells them
             // apart.
-            setDeviceManageInfo.Command = "gpacs_accessinfo";
+            setDeviceManageInfo.Command = HttpReqCommand.Gpacs_Accessinfo;
             // The credentials come from the device entry and travel inside the JSON body.
             AuthorizationBase authorizationBase = new AuthorizationBase(this.deviceInfo.Account, this.deviceInfo.Pwd);
             setDeviceManageInfo.Authorization = authorizationBase;
