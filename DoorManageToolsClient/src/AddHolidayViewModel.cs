@@ -335,10 +335,10 @@ namespace DoorManageToolsClient
 
                     // Produces the same dash-separated shape that UpdateConfig parses, e.g. year
                     // 2024, month 3, day 5 gives "2024-03-05".
-                    string str = string.Format("{0}-{1}-{2}",
-                        string.Format("{0:D2}", dt.s32Year),
-                        string.Format("{0:D2}", dt.u32Month),
-                        string.Format("{0:D2}", dt.u32Day));
+                    string str = string.Format(CommonConst.DateFormatStr,
+                        string.Format(CommonConst.NumFormat, dt.s32Year),
+                        string.Format(CommonConst.NumFormat, dt.u32Month),
+                        string.Format(CommonConst.NumFormat, dt.u32Day));
 
                     list.Add(str);
                 }

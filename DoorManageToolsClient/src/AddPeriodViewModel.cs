@@ -235,8 +235,8 @@ namespace DoorManageToolsClient
 
                             return;
                         }
-                        var startMinTemp = startDate.ToString("yyyyMMdd");
-                        var endMinTemp = endDate.ToString("yyyyMMdd");
+                        var startMinTemp = startDate.ToString(CommonConst.DateFormat_YMD2);
+                        var endMinTemp = endDate.ToString(CommonConst.DateFormat_YMD2);
 
                         int.TryParse(startMinTemp, out startMin);
                         int.TryParse(endMinTemp, out endMin);

@@ -109,7 +109,7 @@ namespace DoorManageToolsClient
                     openFileCommand = new RelayCommand(x =>
                     {
                         // 打开文件对话框设置参数
-                        string localPath = FileUtil.GetOponFilePath("jpg" + ResourceUtil.GetResourceKey("AddPersonTip_2") + "|*.jpg", "jpg");
+                        string localPath = FileUtil.GetOponFilePath("jpg" + ResourceUtil.GetResourceKey("AddPersonTip_2") + "|*.jpg", CommonConst.Jpg);
                         // imgPath changes only when a file was chosen, so cancelling a later pick
                         // keeps the earlier choice that stays on screen.
                         if (!String.IsNullOrEmpty(localPath))

@@ -37,7 +37,7 @@ namespace DoorManageToolsClient
             // A new control has no month yet, so it opens on the current month.
             if (string.IsNullOrEmpty(currentYearMonth))
             {
-                currentYearMonth = DateTime.Now.ToString("yyyy-MM");
+                currentYearMonth = DateTime.Now.ToString(CommonConst.DateFormat_YM);
             }
             this.SetCurrentYearMonth(currentYearMonth);
         }

@@ -1,3 +1,4 @@
+using DoorManageToolsClient.Util;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -79,12 +80,12 @@ namespace DoorManageToolsClient
             string sdate="";
             if (String.IsNullOrEmpty(this.dpDate.Text))
             {
-                sdate=System.DateTime.Now.ToString("yyyy-MM-dd");
+                sdate=System.DateTime.Now.ToString(CommonConst.DateFormat_YMD);
 
             }
             if (string.IsNullOrEmpty(this.txtHour.Text))
             {
-                SetCtrlDateTime(sdate,"00:00:00");
+                SetCtrlDateTime(sdate,CommonConst.TimeInit);
             }
         }
 
@@ -100,7 +101,7 @@ namespace DoorManageToolsClient
                  + this.txtSec.Text.Trim();
             if (strTime.Equals("::") || string.IsNullOrEmpty(strTime))
             {
-                strTime = "00:00:00";
+                strTime = CommonConst.TimeInit;
             }
             return strTime;
         }
@@ -118,7 +119,7 @@ namespace DoorManageToolsClient
             }
             if (string.IsNullOrEmpty(time))
             {
-                time = "00:00:00";
+                time = CommonConst.TimeInit;
             }
             string[] str = time.Split(":".ToCharArray());
             this.txtHour.Text = str[0];

@@ -32,7 +32,7 @@ namespace DoorManageToolsClient
 				if (saveCommand == null)
 					saveCommand = new RelayCommand((x) =>
 					{
-						var str = FileUtil.GetSaveFilePath("jpg(*.jpg) | *.jpg ", "jpg");
+						var str = FileUtil.GetSaveFilePath("jpg(*.jpg) | *.jpg ", CommonConst.Jpg);
 
 						// When no path comes back, nothing is written and the window stays open.
 						// The window closes only after a save.

@@ -1,3 +1,4 @@
+using DoorManageToolsClient.Util;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -74,7 +75,7 @@ namespace DoorManageToolsClient
         {
             if (string.IsNullOrEmpty(this.txtHour.Text))
             {
-                string time=System.DateTime.Now.ToString("HH:mm:ss");
+                string time=System.DateTime.Now.ToString(CommonConst.TimeFormat_HMS);
 
                 SetCtrlTime(time);
             }

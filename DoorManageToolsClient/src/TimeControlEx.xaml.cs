@@ -1,3 +1,4 @@
+using DoorManageToolsClient.Util;
 using System;
 
 namespace DoorManageToolsClient
@@ -29,10 +30,10 @@ namespace DoorManageToolsClient
         {
             string sdate = GetStartTime();
             string edate = GetEndTime();
-            if (string.IsNullOrEmpty(sdate) || sdate.Equals("00:00:00")
-                 || string.IsNullOrEmpty(edate) || edate.Equals("00:00:00"))
+            if (string.IsNullOrEmpty(sdate) || sdate.Equals(CommonConst.TimeInit)
+                 || string.IsNullOrEmpty(edate) || edate.Equals(CommonConst.TimeInit))
             {
-                SetStartEndTime(System.DateTime.Now.ToString("HH:mm:ss"), System.DateTime.Now.ToString("HH:mm:ss"));
+                SetStartEndTime(System.DateTime.Now.ToString(CommonConst.TimeFormat_HMS), System.DateTime.Now.ToString(CommonConst.TimeFormat_HMS));
             }
         }
 

@@ -1,3 +1,4 @@
+using DoorManageToolsClient.Util;
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -25,7 +26,7 @@ namespace DoorManageToolsClient
             InitializeComponent();
             if (string.IsNullOrEmpty(currentYearMonth))
             {
-                currentYearMonth = DateTime.Now.ToString("yyyy-MM");
+                currentYearMonth = DateTime.Now.ToString(CommonConst.DateFormat_YM);
             }
             this.SetCurrentYearMonth(currentYearMonth);
         }
@@ -33,7 +34,7 @@ namespace DoorManageToolsClient
         private void AddCalendar(DateTime dateTime, int row, int column)
         {
             CalendarEx calendarEx = new CalendarEx();
-            string yearMonth = dateTime.ToString("yyyy-MM");
+            string yearMonth = dateTime.ToString(CommonConst.DateFormat_YM);
             calendarEx.SetCurrentYearMonth(yearMonth);
             calendarEx.Name = "ce" + yearMonth.Replace("-", "");
             calendarEx.Tag = yearMonth;

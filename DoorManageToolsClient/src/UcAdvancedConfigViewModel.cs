@@ -614,12 +614,12 @@ namespace DoorManageToolsClient
             // The parts are not zero-padded. For example, 30605 seconds becomes "8:30:5".
             // GetDeviceImageParam splits on ':' and parses each part, so this unpadded form still
             // reads back to the same value.
-            var startTime = string.Format("{0}:{1}:{2}", h, m, s);
+            var startTime = string.Format(CommonConst.TimeFormatStr, h, m, s);
 
             h = end / pSec;
             m = (end % pSec) / pMin;
             s = (end % pSec) % pMin;
-            var endTime = string.Format("{0}:{1}:{2}", h, m, s);
+            var endTime = string.Format(CommonConst.TimeFormatStr, h, m, s);
 
             advancedConfig.dtpIRcutDayTime.SetStartEndTime(startTime, endTime);
             advancedConfig.sldIRcutSensitivity.Value = param.IRcutSensitivity;

@@ -1017,7 +1017,7 @@ namespace DoorManageToolsClient
             this.deviceConfig.txtDFirmwareVer.Text = param.FirmwareVersion;
             // BuildDate is parsed with the current culture and shown as yyyy-MM-dd. An unparsable
             // value throws FormatException.
-            this.deviceConfig.txtDFirmwareDate.Text = DateTime.Parse(param.BuildDate).ToString("yyyy-MM-dd");
+            this.deviceConfig.txtDFirmwareDate.Text = DateTime.Parse(param.BuildDate).ToString(CommonConst.DateFormat_YMD);
             this.deviceConfig.txtDAlgorithm.Text = param.AlgorithmVersion;
             this.deviceConfig.txtDHardware.Text = param.HardwareVersion;
         }

@@ -176,7 +176,7 @@ namespace DoorManageToolsClient
                 monitorConfig.txtStoragePath.Text = fbd.SelectedPath;
                 // Stored under "MediaPath" in the application config. The ImgPath and VideoPath
                 // subfolders are created under it when first needed.
-                FileUtil.UpdateAppConfig("MediaPath", fbd.SelectedPath);
+                FileUtil.UpdateAppConfig(CommonConst.MediaPath, fbd.SelectedPath);
             }
         }
 
@@ -351,8 +351,8 @@ namespace DoorManageToolsClient
         public void VideoRecordingTimer(object obj, EventArgs args)
         {
             DateTime now = DateTime.Now;
-            DateTime startRecordTime = DateTime.Parse(now.ToString("yyyy-MM-dd") + " " + monitorConfig.ucTimeEx.GetStartTime());
-            DateTime endRecordTime = DateTime.Parse(now.ToString("yyyy-MM-dd") + " " + monitorConfig.ucTimeEx.GetEndTime());
+            DateTime startRecordTime = DateTime.Parse(now.ToString(CommonConst.DateFormat_YMD) + " " + monitorConfig.ucTimeEx.GetStartTime());
+            DateTime endRecordTime = DateTime.Parse(now.ToString(CommonConst.DateFormat_YMD) + " " + monitorConfig.ucTimeEx.GetEndTime());
 
             // Both checks need an open player, so while m_hPlayHandle is zero a tick does nothing.
             // A file is opened only when none is being saved, so later ticks inside the window do
@@ -416,7 +416,7 @@ namespace DoorManageToolsClient
                 {
                     // Times are compared as HHmmss integers, so the start must lie later today
                     // than now.
-                    string sysTime = DateTime.Now.ToString("HHmmss");
+                    string sysTime = DateTime.Now.ToString(CommonConst.TimeFormat_HMS2);
                     string start = monitorConfig.ucTimeEx.GetStartTime().Replace(":", "");
 
                     if (int.Parse(sysTime) > int.Parse(start))

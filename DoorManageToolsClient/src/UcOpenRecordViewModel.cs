@@ -492,7 +492,7 @@ namespace DoorManageToolsClient
             {
                 // A birthday that fails to parse is ignored and leaves SzBirthday unset.
                 // "1990/5/3" becomes "1990-05-03".
-                openRecordInfo.SzBirthday = String.IsNullOrEmpty(birthday) ? "" : DateTime.Parse(birthday).ToString("yyyy-MM-dd");
+                openRecordInfo.SzBirthday = String.IsNullOrEmpty(birthday) ? "" : DateTime.Parse(birthday).ToString(CommonConst.DateFormat_YMD);
             }
             catch (Exception e) { }
             openRecordInfo.SzNationality = EncodingUtil.UTF8toANSI(param.szNationality);
@@ -517,7 +517,7 @@ namespace DoorManageToolsClient
             // HttpUrl is formatted with the device IP first and the image path second.
             openRecordInfo.SzSmallImagePath = String.IsNullOrEmpty(smallImagePath) ? "" : String.Format(LoginUtil.HttpUrl, ip, smallImagePath);
             // Month and day are padded to two digits, so month 5 shows as "05".
-            openRecordInfo.StDate = String.Format("{0}-{1}-{2}", param.stDateTime.stDate.s32Year, param.stDateTime.stDate.u32Month.ToString().PadLeft(2, zero), param.stDateTime.stDate.u32Day.ToString().PadLeft(2, zero));
+            openRecordInfo.StDate = String.Format(CommonConst.DateFormatStr, param.stDateTime.stDate.s32Year, param.stDateTime.stDate.u32Month.ToString().PadLeft(2, zero), param.stDateTime.stDate.u32Day.ToString().PadLeft(2, zero));
             // Each part is padded to two digits, so 9:5:3 shows as "09:05:03".
             openRecordInfo.StTime = param.stDateTime.stTime.u32Hour.ToString().PadLeft(2, zero) + ":" + param.stDateTime.stTime.u32Minute.ToString().PadLeft(2, zero) + ":" + param.stDateTime.stTime.u32Second.ToString().PadLeft(2, zero);
             openRecordInfo.U32Milliseconds = Convert.ToInt32(param.stDateTime.u32Milliseconds);
@@ -543,7 +543,7 @@ namespace DoorManageToolsClient
             openRecordInfo.S32Gender = Convert.ToInt32(item.s32Gender);
             try
             {
-                openRecordInfo.SzBirthday = String.IsNullOrEmpty(item.szBirthday) ? "" : DateTime.Parse(item.szBirthday).ToString("yyyy-MM-dd");
+                openRecordInfo.SzBirthday = String.IsNullOrEmpty(item.szBirthday) ? "" : DateTime.Parse(item.szBirthday).ToString(CommonConst.DateFormat_YMD);
             }
             catch (Exception e) { }
             openRecordInfo.SzNationality = EncodingUtil.UTF8toANSI(item.szNationality);
@@ -566,7 +566,7 @@ namespace DoorManageToolsClient
                 openRecordInfo.FTemperature = ConvertUtil.CToF(item.fTemperature);
             }
             openRecordInfo.SzSmallImagePath = String.IsNullOrEmpty(item.szSmallImagePath) ? "" : String.Format(LoginUtil.HttpUrl, ip, item.szSmallImagePath);
-            openRecordInfo.StDate = String.Format("{0}-{1}-{2}", item.stDatetime.stDate.s32Year, item.stDatetime.stDate.u32Month.ToString().PadLeft(2, zero), item.stDatetime.stDate.u32Day.ToString().PadLeft(2, zero));
+            openRecordInfo.StDate = String.Format(CommonConst.DateFormatStr, item.stDatetime.stDate.s32Year, item.stDatetime.stDate.u32Month.ToString().PadLeft(2, zero), item.stDatetime.stDate.u32Day.ToString().PadLeft(2, zero));
             openRecordInfo.StTime = item.stDatetime.stTime.u32Hour.ToString().PadLeft(2, zero) + ":" + item.stDatetime.stTime.u32Minute.ToString().PadLeft(2, zero) + ":" + item.stDatetime.stTime.u32Second.ToString().PadLeft(2, zero);
             openRecordInfo.U32Milliseconds = Convert.ToInt32(item.stDatetime.u32Milliseconds);
             recordInfos.Add(openRecordInfo);

@@ -339,8 +339,8 @@ namespace DoorManageToolsClient
                             // D2 pads each part to two digits. For example, hour 8, minute 5,
                             // second 0 gives "08:05:00". SetPeriod parses this same colon format
                             // back.
-                            string strStart = string.Format("{0}:{1}:{2}", string.Format("{0:D2}", stStime.stStartTime.u32Hour), string.Format("{0:D2}", stStime.stStartTime.u32Minute), string.Format("{0:D2}", stStime.stStartTime.u32Second));
-                            string strEnd = string.Format("{0}:{1}:{2}", string.Format("{0:D2}", stStime.stEndTime.u32Hour), string.Format("{0:D2}", stStime.stEndTime.u32Minute), string.Format("{0:D2}", stStime.stEndTime.u32Second));
+                            string strStart = string.Format(CommonConst.TimeFormatStr, string.Format(CommonConst.NumFormat, stStime.stStartTime.u32Hour), string.Format(CommonConst.NumFormat, stStime.stStartTime.u32Minute), string.Format(CommonConst.NumFormat, stStime.stStartTime.u32Second));
+                            string strEnd = string.Format(CommonConst.TimeFormatStr, string.Format(CommonConst.NumFormat, stStime.stEndTime.u32Hour), string.Format(CommonConst.NumFormat, stStime.stEndTime.u32Minute), string.Format(CommonConst.NumFormat, stStime.stEndTime.u32Second));
 
                             PeriodTimeInfo ptModel = new PeriodTimeInfo();
                             ptModel.StartTime = strStart;
@@ -361,8 +361,8 @@ namespace DoorManageToolsClient
                             GPNPSDKFaceAccess.ST_ALVEREN_ACCESS_DATETIME_SECTION stDtime = stPeriodDatas.stDateTimeSec[j];
                             // D2 pads month and day, so month 3 and day 7 give "03" and "07". A
                             // four-digit year is printed unchanged.
-                            string strStartDate = string.Format("{0}-{1}-{2}", string.Format("{0:D2}", stDtime.stStartDateTime.s32Year), string.Format("{0:D2}", stDtime.stStartDateTime.u32Month), string.Format("{0:D2}", stDtime.stStartDateTime.u32Day));
-                            string strEndDate = string.Format("{0}-{1}-{2}", string.Format("{0:D2}", stDtime.stEndDateTime.s32Year), string.Format("{0:D2}", stDtime.stEndDateTime.u32Month), string.Format("{0:D2}", stDtime.stEndDateTime.u32Day));
+                            string strStartDate = string.Format(CommonConst.DateFormatStr, string.Format(CommonConst.NumFormat, stDtime.stStartDateTime.s32Year), string.Format(CommonConst.NumFormat, stDtime.stStartDateTime.u32Month), string.Format(CommonConst.NumFormat, stDtime.stStartDateTime.u32Day));
+                            string strEndDate = string.Format(CommonConst.DateFormatStr, string.Format(CommonConst.NumFormat, stDtime.stEndDateTime.s32Year), string.Format(CommonConst.NumFormat, stDtime.stEndDateTime.u32Month), string.Format(CommonConst.NumFormat, stDtime.stEndDateTime.u32Day));
 
                             PeriodDateInfo pdModel = new PeriodDateInfo();
                             pdModel.StartDate = strStartDate;

@@ -583,7 +583,7 @@ namespace DoorManageToolsClient
                             SzIdNo = "XXX",
                             SzGroupID = "XXX",
                             SzCardID = "XXX",
-                            SzBirthday = DateTime.Now.ToString("yyyy-MM-dd"),
+                            SzBirthday = DateTime.Now.ToString(CommonConst.DateFormat_YMD),
                             JpgName = CommonConst.TemplateJpgName,
                             SzFaceID = CommonConst.TemplateJpgName.Substring(0, 4)
                         };
@@ -942,7 +942,7 @@ namespace DoorManageToolsClient
                         {
                             // A birthday the parser rejects leaves SzBirthday unset instead of
                             // failing the whole page.
-                            info.SzBirthday = string.IsNullOrEmpty(personInfo.szBirthday) ? "" : DateTime.Parse(personInfo.szBirthday).ToString("yyyy-MM-dd");
+                            info.SzBirthday = string.IsNullOrEmpty(personInfo.szBirthday) ? "" : DateTime.Parse(personInfo.szBirthday).ToString(CommonConst.DateFormat_YMD);
                         }
                         catch (Exception)
                         { }

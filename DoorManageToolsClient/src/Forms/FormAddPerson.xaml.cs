@@ -22,7 +22,7 @@ namespace DoorManageToolsClient.Forms
             this.DataContext = viewModel;
             // The birthday defaults to today and is replaced by the stored birthday when an
             // existing person is edited.
-            dpBirthDay.Text = DateTime.Now.ToString("yyyy-MM-dd");
+            dpBirthDay.Text = DateTime.Now.ToString(CommonConst.DateFormat_YMD);
 
             // Building this dictionary runs a period search against the device, so the device is
             // queried each time the form opens.

@@ -111,7 +111,7 @@ namespace DoorManageToolsClient.UCControl
             {
                 this.Dispatcher.BeginInvoke(new Action(() => 
                 {
-                    string path = ConfigurationManager.AppSettings["MediaPath"];
+                    string path = ConfigurationManager.AppSettings[CommonConst.MediaPath];
                     if (string.IsNullOrEmpty(path))
                     {
                         // If MediaPath is empty, the part of AppPath before its last backslash is

@@ -26,8 +26,8 @@ namespace DoorManageToolsClient.UCControl
 
             // The default search range runs from today to tomorrow, with dates only and no time
             // part.
-            dtcDate.SetStartDateTime(DateTime.Now.ToString("yyyy-MM-dd"), "");
-            dtcDate.SetEndDateTime((DateTime.Now.AddDays(1)).ToString("yyyy-MM-dd"), "");
+            dtcDate.SetStartDateTime(DateTime.Now.ToString(CommonConst.DateFormat_YMD), "");
+            dtcDate.SetEndDateTime((DateTime.Now.AddDays(1)).ToString(CommonConst.DateFormat_YMD), "");
         }
 
         private void UcOpenRecord_Loaded(object sender, RoutedEventArgs e)

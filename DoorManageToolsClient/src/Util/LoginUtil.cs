@@ -230,7 +230,7 @@ namespace DoorManageToolsClient.Util
                     // For example, "2019-03-05 10:00:00" becomes "2019-03-05". Text that cannot be
                     // parsed is kept as the device sent it, so the login still completes.
                     DateTime buildDate;
-                    device.SzBuildDate = DateTime.TryParse(ret.szBuildDate, out buildDate) ? buildDate.ToString("yyyy-MM-dd") : ret.szBuildDate;
+                    device.SzBuildDate = DateTime.TryParse(ret.szBuildDate, out buildDate) ? buildDate.ToString(CommonConst.DateFormat_YMD) : ret.szBuildDate;
                     device.SzAlgorithmVersion = ret.szAlgorithmVersion;
 
                     // The caches are filled only after all details are read, so a failure above
