@@ -18,11 +18,11 @@ namespace DoorManageToolsClient
     internal class UcAdvancedConfigViewModel : ViewModelBase
     {
         /// <summary>
-        /// Seconds per minute (pMin) and seconds per hour (pSec), used to turn the IR-cut day
+        /// Seconds per minute and per hour, used to turn the IR-cut day
         /// window between seconds since midnight and h:m:s text.
         /// </summary>
-        private const int pMin = 60;
-        private const int pSec = 3600;
+        private const int secondsPerMinute = 60;
+        private const int secondsPerHour = 3600;
 
         private UcAdvancedConfig advancedConfig;
         public DeviceInfo DevInfo { get; set; }
@@ -608,17 +608,17 @@ namespace DoorManageToolsClient
             // IRcutDayTime holds seconds since midnight, with the start at index 0 and the end at
             // index 1, so the list needs at least two entries. For example, a start of 28800 gives
             // h = 28800 / 3600 = 8, m = 0 and s = 0, which is 08:00:00.
-            var h = start / pSec;
-            var m = (start % pSec) / pMin;
-            var s = (start % pSec) % pMin;
+            var h = start / secondsPerHour;
+            var m = (start % secondsPerHour) / secondsPerMinute;
+            var s = (start % secondsPerHour) % secondsPerMinute;
             // The parts are not zero-padded. For example, 30605 seconds becomes "8:30:5".
             // GetDeviceImageParam splits on ':' and parses each part, so this unpadded form still
             // reads back to the same value.
             var startTime = string.Format(CommonConst.TimeFormatStr, h, m, s);
 
-            h = end / pSec;
-            m = (end % pSec) / pMin;
-            s = (end % pSec) % pMin;
+            h = end / secondsPerHour;
+            m = (end % secondsPerHour) / secondsPerMinute;
+            s = (end % secondsPerHour) % secondsPerMinute;
             var endTime = string.Format(CommonConst.TimeFormatStr, h, m, s);
 
             advancedConfig.dtpIRcutDayTime.SetStartEndTime(startTime, endTime);
@@ -665,14 +665,14 @@ namespace DoorManageToolsClient
             // This turns "h:m:s" back into seconds since midnight. For example, "18:00:00" gives
             // 18 * 3600 + 0 * 60 + 0 = 64800. The picker text must have three numeric parts, or
             // int.Parse or the index throws.
-            var startInt = int.Parse(strings[0]) * pSec + int.Parse(strings[1]) * pMin + int.Parse(strings[2]);
+            var startInt = int.Parse(strings[0]) * secondsPerHour + int.Parse(strings[1]) * secondsPerMinute + int.Parse(strings[2]);
             // Start is added before end so the device gets the same [start, end] order that
             // SetDeviceImageParam reads. This relies on the request's list starting out empty,
             // since the request object is created fresh for each set.
             param.IRcutDayTime.Add(startInt);
 
             strings = end.Split(":".ToCharArray());
-            var endInt = int.Parse(strings[0]) * pSec + int.Parse(strings[1]) * pMin + int.Parse(strings[2]);
+            var endInt = int.Parse(strings[0]) * secondsPerHour + int.Parse(strings[1]) * secondsPerMinute + int.Parse(strings[2]);
             param.IRcutDayTime.Add(endInt);
 
             param.IRcutSensitivity = (int)advancedConfig.sldIRcutSensitivity.Value;
