@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Text;
 using System.Windows;
 
 namespace DoorManageToolsClient
@@ -330,8 +331,8 @@ namespace DoorManageToolsClient
             if (CommonUtil.IsNullOrEmpty(tempModel.SzName, "FormAddPeriodTip_1"))
                 return;
 
-            // The trimmed name may be at most 64 characters.
-            if (tempModel.SzName.Length > 64)
+            // The trimmed name may be at most 64 bytes in UTF-8, the size of the SDK's name field.
+            if (Encoding.UTF8.GetByteCount(tempModel.SzName) > CommonConst.Len64)
             {
                 CommonUtil.ShowBox("FormAddPeriodTip_4");
 

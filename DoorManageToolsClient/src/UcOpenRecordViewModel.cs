@@ -269,16 +269,16 @@ namespace DoorManageToolsClient
                     stFaceRecord.stInParam.u32QueryType = 1;//按人员查询
                     stFaceRecord.stInParam.u32ListNum = 1;
                     stFaceRecord.stInParam.stList[0].szID = code;
-                    // The converted bytes must fit in the 64-byte field. Longer input makes
-                    // Array.Copy throw, and shorter input leaves the rest of the field zero.
+                    // The converted bytes are cut to the 64-byte field, and shorter input leaves the
+                    // rest of the field zero.
                     stFaceRecord.stInParam.stList[0].szName = new byte[64];
                     byte[] nameTemp = EncodingUtil.ANSItoUTF8(name);
                     if (nameTemp != null)
-                        Array.Copy(nameTemp, stFaceRecord.stInParam.stList[0].szName, nameTemp.Length);
+                        Array.Copy(nameTemp, stFaceRecord.stInParam.stList[0].szName, Math.Min(nameTemp.Length, stFaceRecord.stInParam.stList[0].szName.Length));
                     stFaceRecord.stInParam.stList[0].szGroupID = new byte[64];
                     nameTemp = EncodingUtil.ANSItoUTF8(department);
                     if (nameTemp != null)
-                        Array.Copy(nameTemp, stFaceRecord.stInParam.stList[0].szGroupID, nameTemp.Length);
+                        Array.Copy(nameTemp, stFaceRecord.stInParam.stList[0].szGroupID, Math.Min(nameTemp.Length, stFaceRecord.stInParam.stList[0].szGroupID.Length));
                     stFaceRecord.stInParam.stStartDate.stDate.s32Year = startDate.Year;
                     stFaceRecord.stInParam.stStartDate.stDate.u32Month = Convert.ToUInt32(startDate.Month);
                     stFaceRecord.stInParam.stStartDate.stDate.u32Day = Convert.ToUInt32(startDate.Day);
@@ -340,11 +340,11 @@ namespace DoorManageToolsClient
                 stFaceRecord.stInParam.stList[0].szName = new byte[64];
                 byte[] nameTemp = EncodingUtil.ANSItoUTF8(name);
                 if (nameTemp != null)
-                    Array.Copy(nameTemp, stFaceRecord.stInParam.stList[0].szName, nameTemp.Length);
+                    Array.Copy(nameTemp, stFaceRecord.stInParam.stList[0].szName, Math.Min(nameTemp.Length, stFaceRecord.stInParam.stList[0].szName.Length));
                 stFaceRecord.stInParam.stList[0].szGroupID = new byte[64];
                 nameTemp = EncodingUtil.ANSItoUTF8(department);
                 if (nameTemp != null)
-                    Array.Copy(nameTemp, stFaceRecord.stInParam.stList[0].szGroupID, nameTemp.Length);
+                    Array.Copy(nameTemp, stFaceRecord.stInParam.stList[0].szGroupID, Math.Min(nameTemp.Length, stFaceRecord.stInParam.stList[0].szGroupID.Length));
                 stFaceRecord.stInParam.stStartDate.stDate.s32Year = startDate.Year;
                 stFaceRecord.stInParam.stStartDate.stDate.u32Month = Convert.ToUInt32(startDate.Month);
                 stFaceRecord.stInParam.stStartDate.stDate.u32Day = Convert.ToUInt32(startDate.Day);

@@ -405,8 +405,7 @@ namespace DoorManageToolsClient
             timeInfo.s32DateTimeSecNumber = periodInfo.EffectiveDateCount;
 
             byte[] szName = EncodingUtil.ANSItoUTF8(periodInfo.SzName);
-            // The name buffer is fixed at 64 bytes. Array.Copy throws if the UTF-8 encoding of the
-            // name is longer.
+            // The name buffer is fixed at 64 bytes; AddPeriodViewModel lets no longer UTF-8 name through.
             timeInfo.szName = new byte[64];
             String[] strArray = null;
             if (szName != null)

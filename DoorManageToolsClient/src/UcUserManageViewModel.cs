@@ -827,7 +827,7 @@ namespace DoorManageToolsClient
 
                 if (bytTemp != null)
                 {
-                    Array.Copy(bytTemp, stFaceCount.stInParam.stList[0].szName, bytTemp.Length);
+                    Array.Copy(bytTemp, stFaceCount.stInParam.stList[0].szName, Math.Min(bytTemp.Length, stFaceCount.stInParam.stList[0].szName.Length));
                 }
 
                 stFaceCount.stInParam.stList[0].szGroupID = new byte[64];
@@ -836,7 +836,7 @@ namespace DoorManageToolsClient
 
                 if (bytTemp != null)
                 {
-                    Array.Copy(bytTemp, stFaceCount.stInParam.stList[0].szGroupID, bytTemp.Length);
+                    Array.Copy(bytTemp, stFaceCount.stInParam.stList[0].szGroupID, Math.Min(bytTemp.Length, stFaceCount.stInParam.stList[0].szGroupID.Length));
                 }
             }
 
@@ -898,7 +898,7 @@ namespace DoorManageToolsClient
 
                 if (bytTemp != null)
                 {
-                    Array.Copy(bytTemp, stFaceList.stInParam.stList[0].szName, bytTemp.Length);
+                    Array.Copy(bytTemp, stFaceList.stInParam.stList[0].szName, Math.Min(bytTemp.Length, stFaceList.stInParam.stList[0].szName.Length));
                 }
 
                 stFaceList.stInParam.stList[0].szGroupID = new byte[64];
@@ -907,7 +907,7 @@ namespace DoorManageToolsClient
 
                 if (bytTemp != null)
                 {
-                    Array.Copy(bytTemp, stFaceList.stInParam.stList[0].szGroupID, bytTemp.Length);
+                    Array.Copy(bytTemp, stFaceList.stInParam.stList[0].szGroupID, Math.Min(bytTemp.Length, stFaceList.stInParam.stList[0].szGroupID.Length));
                 }
             }
 
